@@ -1,0 +1,189 @@
+using UnityEngine;
+
+public class Scene6 : MonoBehaviour {
+
+	public GameObject Particles1;
+	public GameObject Particles2;
+	public GameObject Particles3;
+	public GameObject Particles4;
+	
+	public GameObject[] Arrays;
+	
+	public GameObject[] ImageArray;
+	public GameObject[] LeftRighUpDown;
+	GameObject[] ArrayPosition;
+	public GameObject tempObjectUse;
+	int imgNumber = 2;
+
+	void Awake(){
+		ArrayPosition = new GameObject[Arrays.Length];
+		for(int i = 0; i < Arrays.Length; i++){
+		// Markers are created in Awake, before Start moves Arrays[0], so each keeps its object's
+		// start position for the slide-back tweens.
+		ArrayPosition[i] = (GameObject)Instantiate(tempObjectUse,Arrays[i].transform.position,Quaternion.identity);	
+		}
+
+		// The first bowl slides to bowl_position as soon as the scene wakes; each later bowl takes
+		// the same place in turn.
+		iTween.MoveTo(GameObject.Find("bowl"),iTween.Hash("Position",GameObject.Find("bowl_position").transform.position,"time",1.5f,"delay",0f,"easetype",iTween.EaseType.easeOutSine,"oncomplete","not","oncompletetarget",gameObject));
+	
+		imgNumber = 2;
+		Invoke("AdsShow",4);
+	}
+
+	void AdsShow(){
+
+}
+
+	void Start () {
+		LeftRighUpDown[0].transform.position = new Vector3(-10,0,0);
+		LeftRighUpDown[1].transform.position = new Vector3(10,0,0);
+		LeftRighUpDown[2].transform.position = new Vector3(0,10,0);
+		LeftRighUpDown[3].transform.position = new Vector3(0,-10,0);
+		// The finish badge waits off screen at x = 10, keeping its y, until Complete_Scene slides
+		// it back to ArrayPosition[0].
+		Arrays[0].transform.position = new Vector3(10,Arrays[0].transform.position.y,0);
+
+		T1_Coming();
+	}
+	void T1_Coming() {
+				
+			Arrays[2].GetComponent<RainBow_Drag>().enabled = true;
+			Arrays[2].GetComponent<PolygonCollider2D>().enabled = true;
+		
+	}
+
+void T2_Coming() {
+
+	// Hands the current bowl to its Up component, then brings bowl1 to the shared bowl_position;
+	// unlike Scene5, no Scale components change here.
+	GameObject.Find("bowl").GetComponent<Up>().enabled = true;
+	iTween.MoveTo(GameObject.Find("bowl1"),iTween.Hash("Position",GameObject.Find("bowl_position").transform.position,"time",1.5f,"delay",0f,"easetype",iTween.EaseType.easeOutSine,"oncomplete","not","oncompletetarget",gameObject));
+	
+		Arrays[3].GetComponent<RainBow_Drag>().enabled = true;
+		Arrays[3].GetComponent<PolygonCollider2D>().enabled = true;
+		
+	}
+
+	void T3_Coming() {
+
+		GameObject.Find("bowl1").GetComponent<Up>().enabled = true;
+		iTween.MoveTo(GameObject.Find("bowl2"),iTween.Hash("Position",GameObject.Find("bowl_position").transform.position,"time",1.5f,"delay",0f,"easetype",iTween.EaseType.easeOutSine,"oncomplete","not","oncompletetarget",gameObject));
+		
+		Arrays[4].GetComponent<RainBow_Drag>().enabled = true;
+		Arrays[4].GetComponent<PolygonCollider2D>().enabled = true;
+		
+	}
+
+	void T4_Coming() {
+
+		GameObject.Find("bowl2").GetComponent<Up>().enabled = true;
+		iTween.MoveTo(GameObject.Find("bowl3"),iTween.Hash("Position",GameObject.Find("bowl_position").transform.position,"time",1.5f,"delay",0f,"easetype",iTween.EaseType.easeOutSine,"oncomplete","not","oncompletetarget",gameObject));
+		
+		Arrays[5].GetComponent<RainBow_Drag>().enabled = true;
+		Arrays[5].GetComponent<PolygonCollider2D>().enabled = true;
+		
+	}
+
+	public void Tool1() {
+		// When Arrays[2] is back, iTween calls T2_Coming by name here; renaming it stops the chain
+		// at this step.
+		iTween.MoveTo(Arrays[2],iTween.Hash("Position",ArrayPosition[2].transform.position,"time",1.5f,"delay",0f,"easetype",iTween.EaseType.easeOutSine,"oncomplete","T2_Coming","oncompletetarget",gameObject));
+		GameObject temp112 = (GameObject)Instantiate(Particles1,Arrays[2].transform.position,Quaternion.identity);}
+
+	public void Tool2() {
+		iTween.MoveTo(Arrays[3],iTween.Hash("Position",ArrayPosition[3].transform.position,"time",1.5f,"delay",0f,"easetype",iTween.EaseType.easeOutSine,"oncomplete","T3_Coming","oncompletetarget",gameObject));
+			GameObject temp112 = (GameObject)Instantiate(Particles1,Arrays[3].transform.position,Quaternion.identity);}
+
+	public void Tool3() {
+		iTween.MoveTo(Arrays[4],iTween.Hash("Position",ArrayPosition[4].transform.position,"time",1.5f,"delay",0f,"easetype",iTween.EaseType.easeOutSine,"oncomplete","T4_Coming","oncompletetarget",gameObject));
+			GameObject temp112 = (GameObject)Instantiate(Particles1,Arrays[4].transform.position,Quaternion.identity);}
+
+	public void Tool4() {
+		// The last step: once Arrays[5] is back, Complete_Scene starts the finish.
+		iTween.MoveTo(Arrays[5],iTween.Hash("Position",ArrayPosition[5].transform.position,"time",1.5f,"delay",0f,"easetype",iTween.EaseType.easeOutSine,"oncomplete","Complete_Scene","oncompletetarget",gameObject));
+		GameObject temp112 = (GameObject)Instantiate(Particles1,Arrays[5].transform.position,Quaternion.identity);}
+	void Tool44() {
+		
+		GameObject.Find("tool44").GetComponent<tk2dSpriteAnimator>().Stop();
+		iTween.MoveTo(Arrays[4],iTween.Hash("Position",ArrayPosition[4].transform.position,"time",1.5f,"delay",0f,"easetype",iTween.EaseType.easeOutSine,"oncomplete","not","oncompletetarget",gameObject));
+		GameObject temp112 = (GameObject)Instantiate(Particles1,Arrays[4].transform.position,Quaternion.identity);}
+public void Tool5() {
+		Invoke("Tool55",2);
+	}
+	void Tool55() {
+		Arrays[6].GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Egg/"+1);
+		GameObject.Find("egg22").transform.localScale = new Vector3(1,1,1);
+		// A 1 s delay after the 2 s Invoke, so the egg starts moving 3 s after Tool5.
+		iTween.MoveTo(Arrays[6],iTween.Hash("Position",ArrayPosition[6].transform.position,"time",1.5f,"delay",1f,"easetype",iTween.EaseType.easeOutSine,"oncomplete","not","oncompletetarget",gameObject));
+	}
+	public void Tool6() {
+		Invoke("Tool66",2);
+	}
+	void Tool66() {
+		GameObject.Find("egg33").transform.localScale = new Vector3(1,1,1);
+		Arrays[7].GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Egg/"+1);
+		iTween.MoveTo(Arrays[7],iTween.Hash("Position",ArrayPosition[7].transform.position,"time",1.5f,"delay",1f,"easetype",iTween.EaseType.easeOutSine,"oncomplete","not","oncompletetarget",gameObject));
+	}
+	void ImageEffects() {
+		GameObject.Find("tire1").AddComponent<Rotation1>();
+		GameObject.Find("tire2").AddComponent<Rotation1>();
+		GameObject.Find("tire3").AddComponent<Rotation1>();
+		GameObject.Find("tire4").AddComponent<Rotation1>();
+		
+	}
+    
+	void Complete_Scene() {
+		
+        // Plays the finish sound only if this object has an AudioSource.
+        if(gameObject.GetComponent<AudioSource>()){
+            gameObject.GetComponent<AudioSource>().Play ();}
+		// Bounces the badge to its stored place, then Complete_Scene1 adds the burst there.
+		iTween.MoveTo(Arrays[0],iTween.Hash("Position",ArrayPosition[0].transform.position,"time",1f,"delay",0f,"easetype",iTween.EaseType.easeOutBounce,"oncomplete","Complete_Scene1","oncompletetarget",gameObject));
+		
+	}
+	void Complete_Scene1() {
+		
+		GameObject temp11 = (GameObject)Instantiate(Particles3,ArrayPosition[0].transform.position,Quaternion.identity);
+		// Sorting order 100 draws the particles above the scene sprites.
+		temp11.GetComponent<Renderer>().sortingOrder = 100;
+		
+	}
+	
+	void Button_Next() {
+		
+		GameObject temp11 = (GameObject)Instantiate(Particles2,Arrays[0].transform.position,Quaternion.identity);
+		temp11.GetComponent<Renderer>().sortingOrder = 100;
+
+
+		// The 2 s wait lets the particle effect play before the next scene loads.
+		Invoke("Next_Scene",2);
+		
+	}
+	
+	void Next_Scene() {
+		
+		// Depends on build order: the next scene must have index loadedLevel + 1.
+		Application.LoadLevel(Application.loadedLevel + 1);
+		
+	}
+	
+	void Button_Back() {
+		
+		GameObject temp11 = (GameObject)Instantiate(Particles2,Arrays[1].transform.position,Quaternion.identity);
+		temp11.GetComponent<Renderer>().sortingOrder = 100;
+
+		Invoke("Back_Scene",2);
+		
+	}
+
+	void Back_Scene() {
+		
+		// At build index 0 this asks for index -1.
+		Application.LoadLevel(Application.loadedLevel - 1);
+		
+	}
+	
+	
+	
+}

@@ -12,12 +12,14 @@ using Xunit;
 public static class Scene
 {
 	static readonly List<GameObject> built = new List<GameObject> ();
+	static GameObject arrow;
 
 	/// <summary>An empty world with a main camera, and a GameManager as at the game's start.</summary>
 	public static void New ()
 	{
 		Engine.Reset ();
 		built.Clear ();
+		arrow = null;
 		typeof (GameManager).GetField ("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, null);
 	}
 
@@ -59,6 +61,87 @@ public static class Scene
 	}
 
 	public static T With<T> (this GameObject g) where T : Component { return g.AddComponent<T> (); }
+
+	/// <summary>A component left disabled, as the scene holds it until a level enables it.</summary>
+	public static T Off<T> (this GameObject g) where T : Behaviour
+	{
+		T c = g.AddComponent<T> ();
+		c.enabled = false;
+		return c;
+	}
+
+	/// <summary>
+	/// A tool: a sprite with its drag script disabled, the target in Rects[0] and its fixed spot
+	/// (fix_position or fixed_position, as the script names it), and an Up left disabled.
+	/// </summary>
+	public static GameObject Tool<T> (string name, float x, float y, GameObject target, GameObject fix) where T : MonoBehaviour
+	{
+		GameObject g = Sprite (name, x, y);
+		T drag = g.Off<T> ();
+		Set (drag, "Rects", new [] { target });
+		Set (drag, "fix_position", fix);
+		Set (drag, "fixed_position", fix);
+		Set (drag, "Arrow", arrow);
+		g.Off<Up> ();
+		return g;
+	}
+
+	/// <summary>Sets a public field the way the scene file does.</summary>
+	public static void Set (object component, string field, object value)
+	{
+		FieldInfo f = component.GetType ().GetField (field);
+		if (f != null)
+			f.SetValue (component, value);
+	}
+
+	/// <summary>
+	/// The objects every level has: the next and back buttons (Arrays[0], Arrays[1]) sending
+	/// Button_Next and Button_Back to the level, the four LeftRighUpDown frames, the marker, the
+	/// guiding arrow (given to the tools) and the particles, set on the level's controller of type T named name.
+	/// </summary>
+	public static T Level<T> (string name, params GameObject[] rest) where T : MonoBehaviour
+	{
+		GameObject host = Object (name);
+		T level = host.AddComponent<T> ();
+		var arrays = new List<GameObject> { Button ("next", 5, -4, host, "Button_Next"), Button ("back", -5, -4, host, "Button_Back") };
+		arrays.AddRange (rest);
+		Set (level, "Arrays", arrays.ToArray ());
+		Set (level, "LeftRighUpDown", new [] { Object ("left"), Object ("right"), Object ("up"), Object ("down") });
+		Set (level, "tempObjectUse", Object ("marker"));
+		arrow = Sprite ("Arrow", 0, 3);
+		foreach (string p in new [] { "Particles1", "Particles2", "Particles3", "Particles4" })
+			Set (level, p, Particles (p));
+		return level;
+	}
+
+	/// <summary>Loads the level at index through Engine.LoadScene, and records what it asks for next.</summary>
+	public static List<int> LoadAt (int index, System.Action build)
+	{
+		var asked = new List<int> ();
+		Engine.LoadScene = level => {
+			if (level == index) {
+				build ();
+				Load ();
+			} else
+				asked.Add (level);
+		};
+		Application.LoadLevel (index);
+		Engine.Step ();
+		return asked;
+	}
+
+	public static Vector3 At (this GameObject g) { return g.transform.position; }
+
+	/// <summary>The next button back home with its particles there, and Button_Next asking for the next level.</summary>
+	public static void Completes (GameObject next, Vector3 home, List<int> asked, int nextLevel)
+	{
+		Assert.Equal (home, next.At ());
+		Assert.Contains (Engine.Objects (), g => g.name == "Particles3(Clone)" && g.At () == home);
+		Tap (home);
+		Engine.Run (2.5f);
+		Assert.Equal (new [] { nextLevel }, asked);
+		NoExceptions ();
+	}
 
 	/// <summary>Left inactive when the scene loads.</summary>
 	public static GameObject Hidden (this GameObject g)

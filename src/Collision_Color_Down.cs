@@ -67,7 +67,7 @@ public class Collision_Color_Down : MonoBehaviour {
 			// first.
 			remove_drag.GetComponent<Shower_Drag>().OnMouseUp();
 			Destroy(remove_drag.GetComponent<Shower_Drag>()); // Un able drag script.
-			Destroy(this.gameObject.GetComponent<CollissionScript>());
+			Destroy(this.gameObject.GetComponent<Collision_Color_Down>());
 			remove_drag.GetComponent<Particles_Run>().enabled=true;
 			remove_drag.GetComponent<Up>().enabled=true;
 			OtherGameObject.GetComponent<Third_Scene>().Tool1();
@@ -76,7 +76,7 @@ public class Collision_Color_Down : MonoBehaviour {
 			remove_drag.GetComponent<Soup_Drag>().OnMouseUp();
 			Destroy(remove_drag.GetComponent<Soup_Drag>()); // Un able drag script.
 			Destroy(remove_drag.GetComponent<Collider2D>());
-			Destroy(this.gameObject.GetComponent<CollissionScript>());
+			Destroy(this.gameObject.GetComponent<Collision_Color_Down>());
 			// Cases 1 and 2 also destroy the tool's collider and add a collider helper to
 			// check_component.
 			check_component.AddComponent<Add_Collider_In_Component>();
@@ -88,7 +88,7 @@ public class Collision_Color_Down : MonoBehaviour {
 			remove_drag.GetComponent<Shower_Drag>().OnMouseUp();
 			Destroy(remove_drag.GetComponent<Shower_Drag>());
 			Destroy(remove_drag.GetComponent<Collider2D>());
-			Destroy(this.gameObject.GetComponent<CollissionScript>());
+			Destroy(this.gameObject.GetComponent<Collision_Color_Down>());
 			check_component.AddComponent<Add_Collider_In_Component>();
 			remove_drag.GetComponent<Up>().enabled=true;
 			remove_drag.GetComponent<Particles_Run>().enabled=true;
@@ -97,7 +97,7 @@ public class Collision_Color_Down : MonoBehaviour {
 		case 3:
 			remove_drag.GetComponent<Cloth_Drag>().OnMouseUp();
 			Destroy(remove_drag.GetComponent<Cloth_Drag>());
-			Destroy(this.gameObject.GetComponent<CollissionScript>());
+			Destroy(this.gameObject.GetComponent<Collision_Color_Down>());
 			remove_drag.GetComponent<Up>().enabled=true;
 			remove_drag.GetComponent<Particles_Run>().enabled=true;
 			OtherGameObject.GetComponent<Third_Scene>().Tool4();

@@ -57,7 +57,7 @@ public class Collition_Tube : MonoBehaviour {
 		// component.
 		case 3: remove_drag.GetComponent<Cloth_Drag>().OnMouseUp();
 			Destroy(remove_drag.GetComponent<Cloth_Drag>());
-			Destroy(gameObject.GetComponent<CollissionScript>());
+			Destroy(gameObject.GetComponent<Collition_Tube>());
 			remove_drag.GetComponent<Up>().enabled=true;
 			remove_drag.GetComponent<Particles_Run>().enabled=true;
 			OtherGameObject.GetComponent<Third_Scene>().Tool4();break;

@@ -58,13 +58,14 @@ public class DustBin_Script : MonoBehaviour {
 
 	void Process_Complete()
 	{
-		// Only 0 does anything, removing Drag. Values 1 to 5 do nothing, and any other value just
-		// logs.
+		// Only 0 does anything, removing Drag and handing on to Five_Scene's first step. Values 1
+		// to 5 do nothing, and any other value just logs.
 		switch (ScriptNumber) {
 
 		case (0):
 			{
 			Destroy (gameObject.GetComponent<Drag> ());
+			OtherGameObject.GetComponent<Five_Scene> ().Tool1 ();
 				break;
 			}
 

@@ -84,11 +84,11 @@ public class Eight_Scirpt : MonoBehaviour {
 		iTween.MoveTo(Arrays[7],iTween.Hash("Position",ArrayPosition[7].transform.position,"time",2f,"delay",1f,"easetype",iTween.EaseType.easeOutBounce,"oncomplete","T1_Coming","oncompletetarget",this.gameObject));
 	}
 	void Button2(){
-		iTween.Stop(Arrays[2]);
-		Arrays[2].AddComponent<Rotation1>();
+		iTween.Stop(Arrays[3]);
+		Arrays[3].AddComponent<Rotation1>();
 		GameObject NewParti1= (GameObject) Instantiate(Particles2,Arrays[3].transform.position,Quaternion.identity);
 		NewParti1.GetComponent<Renderer>().sortingOrder=100;
-		Arrays[2].GetComponent<tk2dButton>().enabled=false;
+		Arrays[3].GetComponent<tk2dButton>().enabled=false;
 		iTween.MoveTo(Arrays[8],iTween.Hash("Position",ArrayPosition[8].transform.position,"time",2f,"delay",1f,"easetype",iTween.EaseType.easeOutBounce,"oncomplete","T2_Coming","oncompletetarget",this.gameObject));
 	}
 	void Button3(){
@@ -117,7 +117,7 @@ public class Eight_Scirpt : MonoBehaviour {
 	}
 	void T1_Coming(){
 		Arrays[7].GetComponent<Drag>().enabled=true;
-		iTween.MoveTo(Arrays[12],iTween.Hash("Position",ArrayPosition[12].transform.position,"time",2f,"delay",1f,"easetype",iTween.EaseType.easeOutBounce,"oncomplete","T1_Coming","oncompletetarget",this.gameObject));
+		iTween.MoveTo(Arrays[12],iTween.Hash("Position",ArrayPosition[12].transform.position,"time",2f,"delay",1f,"easetype",iTween.EaseType.easeOutBounce,"oncomplete","not","oncompletetarget",this.gameObject));
 		}
 	void T2_Coming(){
 		Arrays[8].GetComponent<Drag>().enabled=true;

@@ -170,10 +170,9 @@ public class Five_Scene : MonoBehaviour {
 		{
 			Debug.Log("testyses");
 			Arrays[7].GetComponent<Drag>().enabled=true;
-			// This tween also ends in T1_Coming, so each time it completes Arrays[7] is enabled
-			// again and Arrays[12] is tweened again.
+			// Arrays[12] comes in beside the first tool, with no callback of its own.
 			iTween.MoveTo(Arrays[12],iTween.Hash("Position",ArrayPosition[12].transform.position,"time",2f,
-			                                    "delay",1f,"easetype",iTween.EaseType.spring,"oncomplete","T1_Coming","oncompletetarget",gameObject));
+			                                    "delay",1f,"easetype",iTween.EaseType.spring,"oncomplete","not","oncompletetarget",gameObject));
 		}
 
 		void T2_Coming()

@@ -171,6 +171,51 @@ public static class Scene
 		Engine.Step ();
 	}
 
+	/// <summary>Presses on the tool and rubs it through each point in turn, then releases.</summary>
+	public static void Rub (GameObject tool, params Vector3[] points)
+	{
+		Vector3 from = tool.At ();
+		Engine.Press (from);
+		Engine.Step ();
+		foreach (Vector3 to in points) {
+			for (int i = 1; i <= 10; i++) {
+				Engine.Move (Vector3.Lerp (from, to, i / 10f));
+				Engine.Step ();
+			}
+			from = to;
+		}
+		Engine.Release ();
+		Engine.Step ();
+	}
+
+	/// <summary>Dirt: a parent with count trigger sprites in a row from (x, y), a unit apart.</summary>
+	public static GameObject Dirt (string name, float x, float y, int count)
+	{
+		GameObject dirt = Object (name, x, y);
+		for (int i = 0; i < count; i++)
+			Sprite (name + i, x + i, y, dirt).With<PolygonCollider2D> ().isTrigger = true;
+		return dirt;
+	}
+
+	/// <summary>
+	/// A cleaning tool: drag script TDrag (disabled) and trigger script TCount rubbing the dirt
+	/// under check, reporting by scriptNumber to level; with its Rigidbody2D, Up and Particles_Run.
+	/// </summary>
+	public static GameObject Cleaner<TDrag, TCount> (string name, float x, float y, GameObject level, GameObject check, int scriptNumber)
+		where TDrag : MonoBehaviour where TCount : MonoBehaviour
+	{
+		GameObject tool = Tool<TDrag> (name, x, y, null, null);
+		Set (tool.GetComponent<TDrag> (), "Rects", new GameObject[0]);
+		tool.With<Rigidbody2D> ();
+		tool.Off<Particles_Run> ();
+		TCount counter = tool.With<TCount> ();
+		Set (counter, "ScriptNumber", scriptNumber);
+		Set (counter, "OtherGameObject", level);
+		Set (counter, "check_component", check);
+		Set (counter, "remove_drag", tool);
+		return tool;
+	}
+
 	public static void Tap (Vector3 at)
 	{
 		Engine.Press (at);

@@ -27,8 +27,7 @@ public static class MainMenu
 		Press (more, host, "MoreGame");
 		Press (rate, host, "RateGame");
 
-		foreach (GameObject g in new [] { title, play, more, rate, marker, host, menu.Particles1, menu.Particles2, menu.Particles3, menu.Particles4 })
-			g.SetActive (true);
+		Engine.Activate (new [] { title, play, more, rate, marker, host, menu.Particles1, menu.Particles2, menu.Particles3, menu.Particles4 });
 		return menu;
 	}
 

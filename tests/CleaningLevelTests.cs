@@ -73,4 +73,124 @@ public class CleaningLevelTests
 		Engine.Run (1.5f);
 		Scene.Completes (level.Arrays [0], nextHome, asked, 4);
 	}
+
+	[Fact]
+	public void FiveScene_SpadeBinPowderTubeAndRub_EndWithTheNextButtonHome ()
+	{
+		Scene.New ();
+		Five_Scene level = null;
+		GameObject[] buttons = null, dirt = new GameObject[3], tools = new GameObject[5], dust = new GameObject[2];
+		GameObject bin = null;
+		List<int> asked = Scene.LoadAt (5, () => {
+			level = Scene.Level<Five_Scene> ("5th_Scene");
+			for (int i = 0; i < 5; i++)
+				Scene.Sprite ("frame" + i, 0, 0, level.LeftRighUpDown [2]);
+			buttons = Buttons (level.gameObject, 5);
+			for (int i = 0; i < 3; i++)
+				dirt [i] = Scene.Dirt ("dirt" + i, -2, 2 - i, 3);
+			GameObject skin = Scene.Sprite ("skin", 0, -1);
+			for (int i = 0; i < 2; i++) {
+				dust [i] = Scene.Sprite ("dust" + i, i, -1);
+				dust [i].GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0);
+			}
+			tools [0] = Scene.Tool<Drag> ("spade", -5, -2, null, null);
+			tools [0].With<Rigidbody2D> ();
+			tools [1] = Scene.Tool<Drag> ("powder", -3, -3.5f, null, null);
+			Paodeen_Script powder = tools [1].With<Paodeen_Script> ();
+			powder.Rects = new [] { skin };
+			powder.Dust = dust;
+			powder.color_Value = 0.5f;
+			powder.minus_value = 0.1f;
+			tools [2] = Scene.Cleaner<Drag, Collition_Tube> ("tube", -1, -3.5f, level.gameObject, dirt [0], 2);
+			tools [3] = Scene.Cleaner<Drag, Collision_Color_Down> ("brush", 1, -3.5f, level.gameObject, dirt [1], 6);
+			tools [3].GetComponent<Collision_Color_Down> ().Alpha_Value = 0.2f;
+			tools [4] = Scene.Cleaner<Drag, Collition_Tube> ("tube2", 3, -3.5f, level.gameObject, dirt [2], 0);
+			bin = Scene.Sprite ("dustbin", 5, 0);
+			bin.With<PolygonCollider2D> ().isTrigger = true;
+			bin.Off<Up> ();
+			DustBin_Script take = bin.With<DustBin_Script> ();
+			take.ScriptNumber = 0;
+			take.OtherGameObject = level.gameObject;
+			take.check_component = tools [0];
+			take.CollisionCounterLimit = 1;
+			take.spade_fix_position = Scene.Object ("bin_fix", 5, 0.5f);
+			Join (level, buttons, tools, new [] { bin });
+		});
+		Vector3 nextHome = level.Arrays [0].At ();
+
+		Engine.Run (7);
+		Assert.True (buttons [0].GetComponent<tk2dButton> ().enabled);
+		Assert.False (buttons [1].GetComponent<tk2dButton> ().enabled);
+		Scene.Tap (buttons [0].At ());
+		Engine.Run (3.5f);
+		Scene.Drag (tools [0].At (), bin.At ());
+		Assert.Equal (new Vector3 (5, 0.5f, 0), bin.At ());
+		Engine.Run (4);
+		Assert.True (tools [0].At ().y > 5);
+		Assert.False (buttons [1].GetComponent<tk2dButton> ().enabled);
+		Engine.Run (2);
+		Assert.True (bin.At ().y > 5);
+		Assert.True (buttons [1].GetComponent<tk2dButton> ().enabled);
+
+		Scene.Tap (buttons [1].At ());
+		Engine.Run (3.5f);
+		Scene.Rub (tools [1], new Vector3 (0, -1, 0), new Vector3 (0.3f, -0.8f, 0));
+		Assert.Equal (0.5f, Alpha (dust [1]), 2);
+		Engine.Run (1.5f);
+		Assert.True (buttons [2].GetComponent<tk2dButton> ().enabled);
+
+		for (int i = 2; i < 5; i++) {
+			Scene.Tap (buttons [i].At ());
+			Engine.Run (3.5f);
+			Scene.Rub (tools [i], Over (dirt [i - 2]));
+			Engine.Run (2.5f);
+			Assert.Equal (0, Alpha (dirt [i - 2].transform.GetChild (0).gameObject), 2);
+			Engine.Run (2);
+			Assert.Null (tools [i].GetComponent<Drag> ());
+			if (i < 4)
+				Assert.True (buttons [i + 1].GetComponent<tk2dButton> ().enabled);
+		}
+		Engine.Run (2);
+		Scene.Completes (level.Arrays [0], nextHome, asked, 6);
+	}
+
+	[Fact]
+	public void EightScene_TwoTools_EndWithTheNextButtonHome ()
+	{
+		Scene.New ();
+		Eight_Scirpt level = null;
+		GameObject[] buttons = null, dirt = new GameObject[2], tools = new GameObject[2];
+		List<int> asked = Scene.LoadAt (8, () => {
+			level = Scene.Level<Eight_Scirpt> ("8th_Scene");
+			buttons = Buttons (level.gameObject, 2);
+			for (int i = 0; i < 2; i++)
+				dirt [i] = Scene.Dirt ("dirt" + i, -2, 1.5f - i, 3);
+			tools [0] = Scene.Cleaner<Drag, CollissionScript> ("sponge", -5, -2, level.gameObject, dirt [0], 7);
+			tools [1] = Scene.Cleaner<Drag, Collition_Tube> ("tube", 5, -2, level.gameObject, dirt [1], 1);
+			GameObject[] rest = new GameObject[7];
+			for (int i = 0; i < 7; i++)
+				rest [i] = Scene.Sprite ("spare" + i, -6 + 2 * i, -4.5f);
+			foreach (GameObject spare in rest)
+				spare.Off<Up> ();
+			Join (level, buttons, new [] { rest [0], rest [1], rest [2] }, tools, new [] { rest [3], rest [4], rest [5], rest [6] });
+		});
+		Vector3 nextHome = level.Arrays [0].At ();
+
+		Engine.Run (4);
+		Assert.True (buttons [0].GetComponent<tk2dButton> ().enabled);
+		Assert.False (buttons [1].GetComponent<tk2dButton> ().enabled);
+		Scene.Tap (buttons [0].At ());
+		Engine.Run (3.5f);
+		Scene.Rub (tools [0], Over (dirt [0]));
+		Engine.Run (4.5f);
+		Assert.True (buttons [1].GetComponent<tk2dButton> ().enabled);
+		Scene.Tap (buttons [1].At ());
+		Assert.False (buttons [1].GetComponent<tk2dButton> ().enabled);
+		Assert.NotNull (buttons [1].GetComponent<Rotation1> ());
+		Engine.Run (3.5f);
+		Assert.Equal (new Vector3 (5, -2, 0), tools [1].At ());
+		Scene.Rub (tools [1], Over (dirt [1]));
+		Engine.Run (6.5f);
+		Scene.Completes (level.Arrays [0], nextHome, asked, 9);
+	}
 }

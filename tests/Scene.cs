@@ -78,7 +78,7 @@ public static class Scene
 	{
 		GameObject g = Sprite (name, x, y);
 		T drag = g.Off<T> ();
-		Set (drag, "Rects", new [] { target });
+		Set (drag, "Rects", target ? new [] { target } : new GameObject[0]);
 		Set (drag, "fix_position", fix);
 		Set (drag, "fixed_position", fix);
 		Set (drag, "Arrow", arrow);
@@ -153,8 +153,7 @@ public static class Scene
 	/// <summary>Activates what was built, as a loaded scene does.</summary>
 	public static void Load ()
 	{
-		foreach (GameObject g in built)
-			g.SetActive (true);
+		Engine.Activate (built);
 		built.Clear ();
 	}
 
@@ -205,7 +204,6 @@ public static class Scene
 		where TDrag : MonoBehaviour where TCount : MonoBehaviour
 	{
 		GameObject tool = Tool<TDrag> (name, x, y, null, null);
-		Set (tool.GetComponent<TDrag> (), "Rects", new GameObject[0]);
 		tool.With<Rigidbody2D> ();
 		tool.Off<Particles_Run> ();
 		TCount counter = tool.With<TCount> ();
@@ -226,6 +224,7 @@ public static class Scene
 
 	public static void NoExceptions ()
 	{
-		Assert.DoesNotContain (Engine.Log, l => l.StartsWith ("Exception"));
+		List<string> thrown = Engine.Log.FindAll (l => l.StartsWith ("Exception"));
+		Assert.True (thrown.Count == 0, string.Join ("\n", thrown));
 	}
 }

@@ -64,6 +64,19 @@ namespace UnityEngine
 			camera.keptOnLoad = true;
 		}
 
+		/// <summary>
+		/// Activates a loaded scene's objects together, as the engine does: all are active before
+		/// any Awake, so an Awake sees the whole scene.
+		/// </summary>
+		public static void Activate (IEnumerable<GameObject> scene)
+		{
+			List<GameObject> all = scene.ToList ();
+			foreach (GameObject g in all)
+				g.activeSelfValue = true;
+			foreach (GameObject g in all)
+				g.Wake ();
+		}
+
 		/// <summary>Registers an asset for Resources.Load and LoadAll.</summary>
 		public static void AddResource (string path, Object asset) { resources.Add (new KeyValuePair<string, Object> (path, asset)); }
 

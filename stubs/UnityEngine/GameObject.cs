@@ -67,6 +67,19 @@ namespace UnityEngine
 					Engine.Call (b, "OnEnable");
 		}
 
+		/// <summary>Awake and OnEnable for this object's components that have not woken yet.</summary>
+		internal void Wake ()
+		{
+			if (!activeInHierarchy)
+				return;
+			List<Component> sleeping = components.Where (c => !c.awakened).ToList ();
+			foreach (Component c in sleeping)
+				c.Wake ();
+			foreach (Component c in sleeping)
+				if (c is Behaviour b && b.isActiveAndEnabled)
+					Engine.Call (b, "OnEnable");
+		}
+
 		internal IEnumerable<GameObject> Tree ()
 		{
 			yield return this;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -192,5 +193,95 @@ public class CleaningLevelTests
 		Scene.Rub (tools [1], Over (dirt [1]));
 		Engine.Run (6.5f);
 		Scene.Completes (level.Arrays [0], nextHome, asked, 9);
+	}
+
+	[Fact]
+	public void TriggerScripts_CountOnlyCheckComponentsPartsOnce_ThenRunTheirCaseAndRemoveThemselves ()
+	{
+		Scene.New ();
+		Third_Scene level = Scene.Level<Third_Scene> ("3rd_Scene");
+		GameObject[] buttons = Buttons (level.gameObject, 4);
+		Join (level, buttons);
+		GameObject dirt = Scene.Dirt ("dirt", -2, 1, 2), other = Scene.Dirt ("other", -2, -1, 1), tubeDirt = Scene.Dirt ("tube_dirt", 2, 1, 2);
+		GameObject brush = Scene.Cleaner<Shower_Drag, Collision_Color_Down> ("brush", -5, 1, level.gameObject, dirt, 0);
+		brush.GetComponent<Collision_Color_Down> ().Alpha_Value = 0.2f;
+		GameObject tube = Scene.Cleaner<Cloth_Drag, Collition_Tube> ("tube", 5, 1, level.gameObject, tubeDirt, 3);
+		GameObject sponge = Scene.Cleaner<Shower_Drag, CollissionScript> ("sponge", -5, -1, level.gameObject, other, 99);
+		Scene.Load ();
+		foreach (GameObject tool in new [] { brush, tube, sponge })
+			((Behaviour)tool.GetComponent (tool == tube ? typeof (Cloth_Drag) : typeof (Shower_Drag))).enabled = true;
+		Engine.Step ();
+
+		// The brush over a part that is not under its check_component, and over one part twice.
+		Scene.Rub (brush, other.At (), dirt.transform.GetChild (0).position, new Vector3 (-2, 2.5f, 0), dirt.transform.GetChild (0).position);
+		Assert.Equal (1, Alpha (other.transform.GetChild (0).gameObject));
+		Assert.Equal (0, Alpha (dirt.transform.GetChild (0).gameObject));
+		Engine.Run (4);
+		Assert.NotNull (brush.GetComponent<Collision_Color_Down> ());
+		Assert.Null (buttons [1].GetComponent<Enable_tk2dbutton> ());
+		Scene.Rub (brush, dirt.transform.GetChild (1).position, new Vector3 (-1, 1.3f, 0));
+		Engine.Run (3.5f);
+		Assert.Null (brush.GetComponent<Collision_Color_Down> ());
+		Assert.Null (brush.GetComponent<Shower_Drag> ());
+		Assert.NotNull (buttons [1].GetComponent<Enable_tk2dbutton> ());
+
+		// The tube fades and counts its parts; its case 3 ends the level.
+		Scene.Rub (tube, tubeDirt.transform.GetChild (1).position, tubeDirt.transform.GetChild (0).position);
+		Engine.Run (4);
+		Assert.Null (tube.GetComponent<Collition_Tube> ());
+		Assert.Equal (level.Arrays [0].At (), GameObject.Find ("marker(Clone)").At ());
+
+		// A number with no case only logs.
+		Scene.Rub (sponge, other.At ());
+		Engine.Run (3.5f);
+		Assert.Contains ("Script Number is out Of Range............", Engine.Log);
+		Assert.NotNull (sponge.GetComponent<Shower_Drag> ());
+		Scene.NoExceptions ();
+	}
+
+	[Fact]
+	public void LooseCleaningTools_FadeTheDustStampOrCloneMasks ()
+	{
+		Scene.New ();
+		List<int> unused = Scene.LoadAt (2, () => {
+			GameObject area = Scene.Sprite ("area", 0, 0);
+			area.transform.localScale = new Vector3 (4, 4, 1);
+			GameObject[] dust = { Scene.Sprite ("dust0", -1, 1), Scene.Sprite ("dust1", 1, 1) };
+			Blore_Script blower = Scene.Sprite ("blower", -5, 0).With<Blore_Script> ();
+			blower.Rects = new [] { area };
+			blower.Dust = dust;
+			blower.minus_value = 0.25f;
+			blower.color_Value = 0.5f;
+			GameObject[] grime = { Scene.Sprite ("grime0", -1, -1), Scene.Sprite ("grime1", 1, -1) };
+			Broker_Drag broker = Scene.Sprite ("broker", 5, 0).With<Broker_Drag> ();
+			broker.gameObject.Off<Up> ();
+			broker.Rects = new [] { area };
+			broker.Dust = grime;
+			broker.minus_value = 0.25f;
+			broker.color_Value = 0.5f;
+			Drag_Cleaning stamp = Scene.Sprite ("stamp", 0, -4).With<Drag_Cleaning> ();
+			stamp.Rects = new [] { area };
+			stamp.depth_mask = Scene.Sprite ("mask", 0, -20);
+			Scene.Sprite ("DepthMask", 0, 20);
+			Scene.Sprite ("wiper", 5, -4).With<PolygonCollider2D> ().gameObject.With<Drag1> ();
+		});
+		GameObject blowerTool = GameObject.Find ("blower"), brokerTool = GameObject.Find ("broker");
+
+		Scene.Rub (blowerTool, new Vector3 (0, 0.5f, 0), new Vector3 (0.5f, 0.5f, 0));
+		Assert.Equal (0.5f, Alpha (GameObject.Find ("dust1")), 3);
+		Assert.Null (blowerTool.GetComponent<Blore_Script> ());
+		Scene.Rub (brokerTool, new Vector3 (0, 0.5f, 0), new Vector3 (0.5f, 0.5f, 0));
+		Assert.Equal (0.5f, Alpha (GameObject.Find ("grime0")), 3);
+		Assert.Null (brokerTool.GetComponent<Broker_Drag> ());
+		Engine.Run (1.5f);
+		Assert.True (brokerTool.At ().y > 5);
+
+		int masks = Engine.Objects ().Count (g => g.name == "mask(Clone)");
+		Scene.Rub (GameObject.Find ("stamp"), new Vector3 (0, -1, 0));
+		Assert.True (Engine.Objects ().Count (g => g.name == "mask(Clone)") > masks + 3);
+		Assert.Equal (new Vector3 (0, -4, 0), GameObject.Find ("stamp").At ());
+		Scene.Tap (new Vector3 (5, -4, 0));
+		Assert.Single (Engine.Objects (), g => g.name == "DepthMask(Clone)" && g.At () == new Vector3 (5, -4, 0));
+		Scene.NoExceptions ();
 	}
 }

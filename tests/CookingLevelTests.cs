@@ -133,4 +133,130 @@ public class CookingLevelTests
 		Engine.Run (1.5f);
 		Scene.Completes (level.Arrays [0], nextHome, asked, 13);
 	}
+
+	[Fact]
+	public void Scene4_CreamSaltAndTheMixer_EndWithTheNextButtonHome ()
+	{
+		Scene.New ();
+		Scene4 level = null;
+		GameObject[] tools = new GameObject[3];
+		List<int> asked = Scene.LoadAt (14, () => {
+			level = Scene.Level<Scene4> ("Scene4");
+			GameObject pot = Pot (), fix = Scene.Object ("fix", 0, 0.5f);
+			tools [0] = Scene.Tool<Cream_Drag> ("cream_tool", -5, -3, pot, fix);
+			tools [1] = Scene.Tool<Salt_Drag> ("salt", -3, -3, pot, fix);
+			tools [2] = Scene.Tool<Machine1_Drag> ("mixer", 3, -3, pot, fix);
+			Oil (tools [0], 6, Scene.Sprite ("cream_poured", 0, 1));
+			Oil (tools [1], 7, Scene.Sprite ("salt_poured", 0, 1));
+			foreach (string used in new [] { "floor1", "oil", "butter11", "egg11", "egg22", "egg33", "cream", "vanila" })
+				Scene.Sprite (used, 0, -1).Off<Color_0> ();
+			Scene.Sprite ("final_color", 0, -1).GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0);
+			GameObject mixing = Scene.Object ("tool44");
+			mixing.With<AudioSource> ().Play ();
+			mixing.With<tk2dSpriteAnimator> ().Play ();
+			Join (level, tools);
+		});
+		Vector3 nextHome = level.Arrays [0].At ();
+
+		for (int i = 0; i < 2; i++) {
+			Pour (tools [i]);
+			Engine.Run (6);
+			Assert.True (tools [i + 1].GetComponent<Collider2D> ().enabled);
+		}
+		Pour (tools [2]);
+		Engine.Run (4.5f);
+		Assert.Equal (0, GameObject.Find ("vanila").GetComponent<SpriteRenderer> ().color.a);
+		Assert.Equal (1, GameObject.Find ("final_color").GetComponent<SpriteRenderer> ().color.a);
+		Assert.False (GameObject.Find ("tool44").GetComponent<AudioSource> ().isPlaying);
+		Engine.Run (3);
+		Assert.Equal (new Vector3 (3, -3, 0), tools [2].At ());
+		Scene.Completes (level.Arrays [0], nextHome, asked, 15);
+	}
+
+	/// <summary>Scene5 and Scene6: four rainbow colours, each poured into the bowl that slides in.</summary>
+	static void Rainbow<T> (int firstScriptNumber, bool scales) where T : MonoBehaviour
+	{
+		Scene.New ();
+		T level = null;
+		GameObject[] tools = new GameObject[4], bowls = new GameObject[4];
+		List<int> asked = Scene.LoadAt (15, () => {
+			level = Scene.Level<T> (typeof (T).Name);
+			level.gameObject.With<AudioSource> ();
+			GameObject pot = Pot (), fix = Scene.Object ("fix", 0, 0.5f);
+			Scene.Object ("bowl_position", 0, -1);
+			for (int i = 0; i < 4; i++) {
+				tools [i] = Scene.Tool<RainBow_Drag> ("colour" + i, ToolX [i], -3, pot, fix);
+				Oil (tools [i], firstScriptNumber + i, Scene.Sprite ("poured" + i, 0, 1));
+				bowls [i] = Scene.Sprite (i == 0 ? "bowl" : "bowl" + i, i == 0 ? 0 : 7, -1);
+				bowls [i].Off<Up> ();
+				if (scales) {
+					tools [i].Off<Scale_0> ();
+					tools [i].Off<Scale_1> ();
+				}
+			}
+			Join (level, tools);
+		});
+		GameObject next = ((GameObject[])typeof (T).GetField ("Arrays").GetValue (level)) [0];
+		Vector3 nextHome = next.At ();
+
+		for (int i = 0; i < 4; i++) {
+			Assert.Equal (new Vector3 (0, -1, 0), bowls [i].At ());
+			Pour (tools [i]);
+			Engine.Run (7.5f);
+			if (i < 3) {
+				Assert.True (bowls [i].At ().y > 5);
+				Assert.True (tools [i + 1].GetComponent<Collider2D> ().enabled);
+				Assert.Equal (scales ? Vector3.zero : Vector3.one, tools [i].transform.localScale);
+				Assert.Null (tools [i + 1].GetComponent<Scale_1> ());
+			}
+		}
+		Assert.True (level.GetComponent<AudioSource> ().isPlaying);
+		Scene.Completes (next, nextHome, asked, 16);
+	}
+
+	[Fact]
+	public void Scene5_FourColoursWithScales_EndWithTheNextButtonHome () { Rainbow<Scene5> (16, true); }
+
+	[Fact]
+	public void Scene6_FourColours_EndWithTheNextButtonHome () { Rainbow<Scene6> (9, false); }
+
+	[Fact]
+	public void Scene8_FourIngredientsJoinTheBowl_EndWithTheNextButtonHome ()
+	{
+		Scene.New ();
+		Scene8 level = null;
+		GameObject[] tools = new GameObject[4], bowls = new GameObject[4];
+		List<int> asked = Scene.LoadAt (18, () => {
+			level = Scene.Level<Scene8> ("Scene8");
+			GameObject pot = Pot (), fix = Scene.Object ("fix", 0, 0.5f);
+			Scene.Object ("bowl_position", 0, -1);
+			tools [0] = Scene.Tool<B1_Drag> ("final_color0", ToolX [0], -3, pot, fix);
+			tools [1] = Scene.Tool<B1_Drag1> ("final_color1", ToolX [1], -3, pot, fix);
+			tools [2] = Scene.Tool<B1_Drag2> ("final_color2", ToolX [2], -3, pot, fix);
+			tools [3] = Scene.Tool<B1_Drag3> ("final_color3", ToolX [3], -3, pot, fix);
+			for (int i = 0; i < 4; i++) {
+				Oil (tools [i], 8, Scene.Sprite ("poured" + i, 0, 1));
+				bowls [i] = Scene.Sprite (i == 0 ? "bowl" : "bowl" + i, 7, -1);
+				bowls [i].Off<Up> ();
+			}
+			Join (level, tools);
+		});
+		Vector3 nextHome = level.Arrays [0].At ();
+
+		Engine.Run (2);
+		Assert.Equal (new Vector3 (0, -1, 0), bowls [0].At ());
+		for (int i = 0; i < 4; i++) {
+			Pour (tools [i]);
+			Assert.Equal (level.transform, tools [i].transform.parent);
+			Engine.Run (3);
+			Assert.Equal (new Vector3 (ToolX [i], -3, 0), tools [i].At ());
+			Assert.NotEqual (0, tools [i].transform.eulerAngles.z, 0);
+			Engine.Run (12.5f);
+			Assert.True (bowls [i].At ().y > 5);
+			if (i < 3)
+				Assert.Equal (new Vector3 (0, -1, 0), bowls [i + 1].At ());
+		}
+		Engine.Run (0.5f);
+		Scene.Completes (level.Arrays [0], nextHome, asked, 19);
+	}
 }

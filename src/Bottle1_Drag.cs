@@ -142,7 +142,7 @@ public class Bottle1_Drag : MonoBehaviour{
                                 gameObject.transform.localRotation = fixed_position.transform.localRotation;
                                 gameObject.transform.localScale = fixed_position.transform.localScale;
 
-                                Destroy(gameObject.GetComponent<Egg1_Drag>());
+                                Destroy(gameObject.GetComponent<Bottle1_Drag>());
                                 gameObject.GetComponent<Oil_Rotate>().enabled = true;
                             }
 

@@ -61,7 +61,6 @@ public class iTween
 	{
 		if (!target)
 			throw new NullReferenceException ("iTween: the target is null");
-		running.RemoveAll (t => t.target == target && t.kind == kind);
 		running.Add (new iTween (target, kind, args));
 	}
 
@@ -114,7 +113,10 @@ public class iTween
 			dt = waited - delay;
 		}
 		if (!started) {
+			// A tween replaces the one of its kind already running on the object when it starts,
+			// after its delay, so tweens queued by delays play one after another.
 			started = true;
+			running.RemoveAll (t => t != this && t.started && t.target == target && t.kind == kind);
 			Begin ();
 			Callback ("onstart");
 		}

@@ -347,14 +347,23 @@ namespace UnityEngine
 					Call (b, message);
 		}
 
-		/// <summary>The object whose enabled collider lies under the pointer, nearest the camera first.</summary>
+		/// <summary>
+		/// The object whose enabled collider lies under the pointer, nearest the camera first; a
+		/// collider scaled to nothing is not hit.
+		/// </summary>
 		static GameObject HitObject ()
 		{
 			Vector3 p = Camera.main.ScreenToWorldPoint (Input.pointer);
-			return Live<Collider2D> ()
-				.Where (c => c.enabled && c.bounds.min.x <= p.x && p.x <= c.bounds.max.x && c.bounds.min.y <= p.y && p.y <= c.bounds.max.y)
-				.OrderBy (c => c.transform.position.z).ThenByDescending (c => c.gameObject.order)
-				.Select (c => c.gameObject).FirstOrDefault ();
+			var hits = new List<(Component, Bounds)> ();
+			foreach (Component c in Live<Component> ())
+				if (c is Collider2D flat && flat.enabled)
+					hits.Add ((c, flat.bounds));
+				else if (c is BoxCollider box && box.enabled)
+					hits.Add ((c, box.bounds));
+			return hits
+				.Where (h => h.Item2.size.x > 0 && h.Item2.size.y > 0 && h.Item2.min.x <= p.x && p.x <= h.Item2.max.x && h.Item2.min.y <= p.y && p.y <= h.Item2.max.y)
+				.OrderBy (h => h.Item1.transform.position.z).ThenByDescending (h => h.Item1.gameObject.order)
+				.Select (h => h.Item1.gameObject).FirstOrDefault ();
 		}
 	}
 }

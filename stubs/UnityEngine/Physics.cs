@@ -13,10 +13,12 @@ namespace UnityEngine
 
 	public class BoxCollider2D : Collider2D { }
 
-	/// <summary>The 3D box that some scripts require.</summary>
+	/// <summary>The 3D box that some scripts require; the pointer finds it as it finds the 2D ones.</summary>
 	public class BoxCollider : Component
 	{
 		public bool enabled = true;
+
+		public Bounds bounds { get { return Engine.BoundsOf (transform); } }
 	}
 
 	public class Rigidbody2D : Component

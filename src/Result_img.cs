@@ -70,7 +70,7 @@ public class Result_img : MonoBehaviour {
 			// at 0.6 s, inside the 1.4 s repeat.
 			temp+=0.05f;
 			iTween.MoveTo(spoon,iTween.Hash("Position",spoon_animation_object.transform.GetChild(i).transform.position,"time",0.4f,"delay",temp,"easeType",iTween.EaseType.linear,"oncomplete","Coming_Buttons3","OnCompleteTarget",this.gameObject));
-			iTween.RotateTo(spoon,iTween.Hash("rotation",spoon_animation_object.transform.GetChild(i).transform.rotation,"time",0.4f,"delay",temp,"easeType",iTween.EaseType.linear,"oncomplete","Coming_Buttons3","OnCompleteTarget",this.gameObject));
+			iTween.RotateTo(spoon,iTween.Hash("rotation",spoon_animation_object.transform.GetChild(i).transform.eulerAngles,"time",0.4f,"delay",temp,"easeType",iTween.EaseType.linear,"oncomplete","Coming_Buttons3","OnCompleteTarget",this.gameObject));
 		}
 	}
 }

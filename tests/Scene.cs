@@ -132,11 +132,18 @@ public static class Scene
 
 	public static Vector3 At (this GameObject g) { return g.transform.position; }
 
-	/// <summary>The next button back home with its particles there, and Button_Next asking for the next level.</summary>
+	/// <summary>
+	/// The next button back home with its particles there, and Button_Next asking for the next
+	/// level (for levels without Button_Next, asked is null).
+	/// </summary>
 	public static void Completes (GameObject next, Vector3 home, List<int> asked, int nextLevel)
 	{
 		Assert.Equal (home, next.At ());
 		Assert.Contains (Engine.Objects (), g => g.name == "Particles3(Clone)" && g.At () == home);
+		if (asked == null) {
+			NoExceptions ();
+			return;
+		}
 		Tap (home);
 		Engine.Run (2.5f);
 		Assert.Equal (new [] { nextLevel }, asked);

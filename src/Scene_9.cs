@@ -26,10 +26,10 @@ public class Scene_9 : MonoBehaviour {
 	}
 	void Germs_Instantiation()
 	{
-		// The Germs folder must hold at least ten assets, because the index is drawn from 0 to 9.
+		// Any one of the germs in the Germs folder, however many it holds.
 		object[] ss = Resources.LoadAll ("Germs");
 		int sd = Random.Range (0, 10);
-		GameObject go = ss [Random.Range (0, 10)]as GameObject;
+		GameObject go = ss [Random.Range (0, ss.Length)]as GameObject;
 		go = Instantiate (go,gameObject.transform.position,Quaternion.identity)as GameObject;
 	}
 }

@@ -77,8 +77,17 @@ namespace UnityEngine
 				g.Wake ();
 		}
 
-		/// <summary>Registers an asset for Resources.Load and LoadAll.</summary>
-		public static void AddResource (string path, Object asset) { resources.Add (new KeyValuePair<string, Object> (path, asset)); }
+		/// <summary>
+		/// Registers an asset for Resources.Load and LoadAll; a GameObject leaves the world and is
+		/// kept as a prefab is, to be cloned.
+		/// </summary>
+		public static void AddResource (string path, Object asset)
+		{
+			if (asset is GameObject prefab)
+				foreach (GameObject g in prefab.Tree ())
+					objects.Remove (g);
+			resources.Add (new KeyValuePair<string, Object> (path, asset));
+		}
 
 		public static void Press (Vector3 world)
 		{

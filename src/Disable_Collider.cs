@@ -19,13 +19,13 @@ public class Disable_Collider : MonoBehaviour {
             {
                 for (int i = 0; i < Arrays.Length; i++)
                 {
-                    Arrays[i].GetComponent<Collider2D>().enabled = true;
+                    Arrays[i].enabled = true;
                 }
             }
             else {
                 for (int i = 0; i < Arrays.Length; i++)
                 {
-                    Arrays[i].GetComponent<Collider2D>().enabled = false;
+                    Arrays[i].enabled = false;
                 }
             }
         }

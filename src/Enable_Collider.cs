@@ -16,12 +16,12 @@ public class Enable_Collider : MonoBehaviour {
 			// A value of 1 enables the colliders, and any other value disables them.
 			if (enable_disable == 1) {
 				for (int i = 0; i < Arrays.Length; i++) {
-					Arrays [i].GetComponent<Collider2D> ().enabled = true;
+					Arrays [i].enabled = true;
 				}
 			} 
 			else {
 				for (int i = 0; i < Arrays.Length; i++) {
-					Arrays [i].GetComponent<Collider2D> ().enabled = false;
+					Arrays [i].enabled = false;
 				}
 			}
 		}

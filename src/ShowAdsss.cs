@@ -24,11 +24,11 @@ public class ShowAdsss : MonoBehaviour {
 		// The banner is first shown at TOP_CENTER no matter what, then possibly shown again at the
 		// flagged position or hidden.
 		if(left_top){
-			DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.TOP_CENTER);
+			DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.TOP_LEFT);
 		}else if(left_bottom){
 			DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BOTTOM_LEFT);
 		}else if(top_center){
-			DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.TOP_LEFT);
+			DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.TOP_CENTER);
 		}else if(bottom_center){
 			DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BOTTOM_CENTER);
 		}else if(right_top){

@@ -24,8 +24,8 @@ public class CleaningLevelTests
 	static Vector3[] Over (GameObject dirt)
 	{
 		var points = new List<Vector3> ();
-		foreach (Transform part in dirt.transform)
-			points.Add (part.position);
+		for (int i = 0; i < dirt.transform.childCount; i++)
+			points.Add (dirt.transform.GetChild (i).position);
 		return points.ToArray ();
 	}
 

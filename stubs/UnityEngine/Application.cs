@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Application, SceneManager, Resources and Debug. Scenes are built
+// Stand-in for the Unity engine's Application, Resources and Debug. Scenes are built
 // by the host (Engine.LoadScene); assets are what the host registered (Engine.AddResource).
 using System;
 using System.Linq;
@@ -53,18 +53,13 @@ namespace UnityEngine
 	}
 }
 
+/// <summary>Some scripts import these namespaces and use nothing from them.</summary>
 namespace UnityEngine.SceneManagement
 {
-	public static class SceneManager
-	{
-		public static void LoadScene (int sceneBuildIndex) { Application.LoadLevel (sceneBuildIndex); }
-	}
+	class Nothing { }
 }
 
 namespace UnityEngine.UI
 {
-	public class Text : Behaviour
-	{
-		public string text = "";
-	}
+	class Nothing { }
 }

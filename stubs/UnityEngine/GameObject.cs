@@ -103,8 +103,6 @@ namespace UnityEngine
 			return Engine.Objects ().FirstOrDefault (g => g.tag == tag && g.activeInHierarchy);
 		}
 
-		public bool CompareTag (string tag) { return this.tag == tag; }
-
 		public T AddComponent<T> () where T : Component { return (T)AddComponent (typeof (T)); }
 
 		public Component AddComponent (Type componentType)

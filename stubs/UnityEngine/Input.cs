@@ -4,7 +4,6 @@ namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5;
 
 		internal const float ScreenWidth = 1024, ScreenHeight = 768;

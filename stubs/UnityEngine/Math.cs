@@ -29,7 +29,6 @@ namespace UnityEngine
 
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) { return a + (b - a) * t; }
 		public static Vector3 Scale (Vector3 a, Vector3 b) { return new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z); }
-		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
 
 		public static implicit operator Vector3 (Vector2 v) { return new Vector3 (v.x, v.y, 0); }
 
@@ -159,13 +158,7 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public const float PI = (float)Math.PI;
-
-		public static float Sin (float f) { return (float)Math.Sin (f); }
-		public static float Cos (float f) { return (float)Math.Cos (f); }
-		public static float Abs (float f) { return Math.Abs (f); }
 		public static float Clamp01 (float f) { return Math.Max (0f, Math.Min (1f, f)); }
-		public static float Lerp (float a, float b, float t) { return a + (b - a) * t; }
 	}
 
 	public static class Random

@@ -56,15 +56,6 @@ namespace UnityEngine
 			throw new ArgumentException ("The Object you want to instantiate is null.");
 		}
 
-		public static Object Instantiate (Object original)
-		{
-			GameObject go = original as GameObject ?? (original as Component)?.gameObject;
-			Object clone = Instantiate (original, go.transform.position, go.transform.rotation);
-			return clone;
-		}
-
-		public static T Instantiate<T> (T original) where T : Object { return (T)Instantiate ((Object)original); }
-
 		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object
 		{
 			return (T)Instantiate ((Object)original, position, rotation);

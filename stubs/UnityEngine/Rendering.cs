@@ -32,7 +32,6 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool playOnAwake = true;
-		public bool loop;
 		internal bool playing;
 		internal int oneShots;
 

@@ -1,11 +1,10 @@
 // Stand-in for the Unity engine's Transform: local values, world values that follow the parent,
 // the hierarchy and Rotate.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Vector3 localPositionValue;
 		Quaternion localRotationValue = Quaternion.identity;
@@ -80,7 +79,5 @@ namespace UnityEngine
 		}
 
 		public void Rotate (Vector3 eulers) { localRotationValue = localRotationValue * Quaternion.Euler (eulers); }
-
-		public IEnumerator GetEnumerator () { return LiveChildren ().GetEnumerator (); }
 	}
 }

@@ -5,22 +5,6 @@ using Xunit;
 
 public class CleaningLevelTests
 {
-	static GameObject[] Buttons (GameObject host, int count)
-	{
-		var b = new GameObject[count];
-		for (int i = 0; i < count; i++)
-			b [i] = Scene.Button ("button" + (i + 1), -4 + 2 * i, 3.5f, host, "Button" + (i + 1));
-		return b;
-	}
-
-	static void Join (MonoBehaviour level, params GameObject[][] groups)
-	{
-		var all = new List<GameObject> ((GameObject[])level.GetType ().GetField ("Arrays").GetValue (level));
-		foreach (GameObject[] g in groups)
-			all.AddRange (g);
-		Scene.Set (level, "Arrays", all.ToArray ());
-	}
-
 	static Vector3[] Over (GameObject dirt)
 	{
 		var points = new List<Vector3> ();
@@ -39,14 +23,14 @@ public class CleaningLevelTests
 		GameObject[] buttons = null, dirt = new GameObject[4], tools = new GameObject[4];
 		List<int> asked = Scene.LoadAt (3, () => {
 			level = Scene.Level<Third_Scene> ("3rd_Scene");
-			buttons = Buttons (level.gameObject, 4);
+			buttons = Scene.Buttons (level.gameObject, 4);
 			for (int i = 0; i < 4; i++)
 				dirt [i] = Scene.Dirt ("dirt" + i, -2, 1.5f - i, 3);
 			tools [0] = Scene.Cleaner<Shower_Drag, CollissionScript> ("shower", -5, -2, level.gameObject, dirt [0], 0);
 			tools [1] = Scene.Cleaner<Soup_Drag, CollissionScript> ("soap", -3, -2.5f, level.gameObject, dirt [1], 1);
 			tools [2] = Scene.Cleaner<Shower_Drag, CollissionScript> ("shower2", 3, -2.5f, level.gameObject, dirt [2], 2);
 			tools [3] = Scene.Cleaner<Cloth_Drag, CollissionScript> ("cloth", 5, -2, level.gameObject, dirt [3], 3);
-			Join (level, buttons, tools);
+			Scene.Join (level, buttons, tools);
 		});
 		Vector3 nextHome = level.Arrays [0].At ();
 
@@ -86,7 +70,7 @@ public class CleaningLevelTests
 			level = Scene.Level<Five_Scene> ("5th_Scene");
 			for (int i = 0; i < 5; i++)
 				Scene.Sprite ("frame" + i, 0, 0, level.LeftRighUpDown [2]);
-			buttons = Buttons (level.gameObject, 5);
+			buttons = Scene.Buttons (level.gameObject, 5);
 			for (int i = 0; i < 3; i++)
 				dirt [i] = Scene.Dirt ("dirt" + i, -2, 2 - i, 3);
 			GameObject skin = Scene.Sprite ("skin", 0, -1);
@@ -115,7 +99,7 @@ public class CleaningLevelTests
 			take.check_component = tools [0];
 			take.CollisionCounterLimit = 1;
 			take.spade_fix_position = Scene.Object ("bin_fix", 5, 0.5f);
-			Join (level, buttons, tools, new [] { bin });
+			Scene.Join (level, buttons, tools, new [] { bin });
 		});
 		Vector3 nextHome = level.Arrays [0].At ();
 
@@ -163,7 +147,7 @@ public class CleaningLevelTests
 		GameObject[] buttons = null, dirt = new GameObject[2], tools = new GameObject[2];
 		List<int> asked = Scene.LoadAt (8, () => {
 			level = Scene.Level<Eight_Scirpt> ("8th_Scene");
-			buttons = Buttons (level.gameObject, 2);
+			buttons = Scene.Buttons (level.gameObject, 2);
 			for (int i = 0; i < 2; i++)
 				dirt [i] = Scene.Dirt ("dirt" + i, -2, 1.5f - i, 3);
 			tools [0] = Scene.Cleaner<Drag, CollissionScript> ("sponge", -5, -2, level.gameObject, dirt [0], 7);
@@ -173,7 +157,7 @@ public class CleaningLevelTests
 				rest [i] = Scene.Sprite ("spare" + i, -6 + 2 * i, -4.5f);
 			foreach (GameObject spare in rest)
 				spare.Off<Up> ();
-			Join (level, buttons, new [] { rest [0], rest [1], rest [2] }, tools, new [] { rest [3], rest [4], rest [5], rest [6] });
+			Scene.Join (level, buttons, new [] { rest [0], rest [1], rest [2] }, tools, new [] { rest [3], rest [4], rest [5], rest [6] });
 		});
 		Vector3 nextHome = level.Arrays [0].At ();
 
@@ -200,8 +184,8 @@ public class CleaningLevelTests
 	{
 		Scene.New ();
 		Third_Scene level = Scene.Level<Third_Scene> ("3rd_Scene");
-		GameObject[] buttons = Buttons (level.gameObject, 4);
-		Join (level, buttons);
+		GameObject[] buttons = Scene.Buttons (level.gameObject, 4);
+		Scene.Join (level, buttons);
 		GameObject dirt = Scene.Dirt ("dirt", -2, 1, 2), other = Scene.Dirt ("other", -2, -1, 1), tubeDirt = Scene.Dirt ("tube_dirt", 2, 1, 2);
 		GameObject brush = Scene.Cleaner<Shower_Drag, Collision_Color_Down> ("brush", -5, 1, level.gameObject, dirt, 0);
 		brush.GetComponent<Collision_Color_Down> ().Alpha_Value = 0.2f;

@@ -14,14 +14,6 @@ public class CookingLevelTests
 		return pot;
 	}
 
-	/// <summary>The level's Arrays: next and back, then the tools and the rest.</summary>
-	static void Join (MonoBehaviour level, params GameObject[] rest)
-	{
-		var all = new List<GameObject> ((GameObject[])level.GetType ().GetField ("Arrays").GetValue (level));
-		all.AddRange (rest);
-		Scene.Set (level, "Arrays", all.ToArray ());
-	}
-
 	/// <summary>Oil_Rotate left disabled on the tool, reporting by scriptNumber, growing what it pours.</summary>
 	static Oil_Rotate Oil (GameObject tool, int scriptNumber, GameObject poured)
 	{
@@ -57,7 +49,7 @@ public class CookingLevelTests
 			tools [1].GetComponent<Collider2D> ().enabled = false;
 			tools [2].GetComponent<Collider2D> ().enabled = false;
 			truck = Scene.Sprite ("truck", 0, -1);
-			Join (level, tools [0], tools [1], tools [2], truck);
+			Scene.Join (level, tools [0], tools [1], tools [2], truck);
 		});
 		Vector3 nextHome = level.Arrays [0].At (), truckHome = truck.At ();
 
@@ -107,7 +99,7 @@ public class CookingLevelTests
 			Scene.Sprite ("final_color_bowl", 0, -1).GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0);
 			Scene.Object ("tool4").With<AudioSource> ().Play ();
 			Scene.Object ("tool44").With<tk2dSpriteAnimator> ().Play ();
-			Join (level, tools);
+			Scene.Join (level, tools);
 		});
 		Engine.AddResource ("Batter/floor", new Sprite { name = "floor batter" });
 		Vector3 nextHome = level.Arrays [0].At ();
@@ -154,7 +146,7 @@ public class CookingLevelTests
 			GameObject mixing = Scene.Object ("tool44");
 			mixing.With<AudioSource> ().Play ();
 			mixing.With<tk2dSpriteAnimator> ().Play ();
-			Join (level, tools);
+			Scene.Join (level, tools);
 		});
 		Vector3 nextHome = level.Arrays [0].At ();
 
@@ -194,7 +186,7 @@ public class CookingLevelTests
 					tools [i].Off<Scale_1> ();
 				}
 			}
-			Join (level, tools);
+			Scene.Join (level, tools);
 		});
 		GameObject next = ((GameObject[])typeof (T).GetField ("Arrays").GetValue (level)) [0];
 		Vector3 nextHome = next.At ();
@@ -239,7 +231,7 @@ public class CookingLevelTests
 				bowls [i] = Scene.Sprite (i == 0 ? "bowl" : "bowl" + i, 7, -1);
 				bowls [i].Off<Up> ();
 			}
-			Join (level, tools);
+			Scene.Join (level, tools);
 		});
 		Vector3 nextHome = level.Arrays [0].At ();
 

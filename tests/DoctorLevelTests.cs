@@ -4,30 +4,12 @@ using Xunit;
 
 public class DoctorLevelTests
 {
-	/// <summary>Four level buttons (Arrays[2..5]) sending Button1..Button4 to the level.</summary>
-	static GameObject[] Buttons (GameObject host)
-	{
-		var b = new GameObject[4];
-		for (int i = 0; i < 4; i++)
-			b [i] = Scene.Button ("button" + (i + 1), -3 + 2 * i, 3.5f, host, "Button" + (i + 1));
-		return b;
-	}
-
 	/// <summary>Taps the button, waits for its tool to arrive, drags the tool onto the patient.</summary>
 	static void Use (GameObject button, GameObject tool)
 	{
 		Scene.Tap (button.At ());
 		Engine.Run (3.5f);
 		Scene.Drag (tool.At (), Vector3.zero);
-	}
-
-	/// <summary>The level's Arrays: next, back, the four buttons, the four tools.</summary>
-	static void Join (MonoBehaviour level, GameObject[] buttons, GameObject[] tools)
-	{
-		var all = new List<GameObject> ((GameObject[])level.GetType ().GetField ("Arrays").GetValue (level));
-		all.AddRange (buttons);
-		all.AddRange (tools);
-		Scene.Set (level, "Arrays", all.ToArray ());
 	}
 
 	static GameObject Patient ()
@@ -46,13 +28,13 @@ public class DoctorLevelTests
 		GameObject needle = null;
 		List<int> asked = Scene.LoadAt (1, () => {
 			level = Scene.Level<Forth_Script> ("4th_Scene");
-			buttons = Buttons (level.gameObject);
+			buttons = Scene.Buttons (level.gameObject, 4);
 			GameObject patient = Patient (), fix = Scene.Object ("fix", 0.5f, 0.5f);
 			tools [0] = Scene.Tool<Thermater_Drag> ("tool1", -4, -2, patient, fix);
 			tools [1] = Scene.Tool<StetoScop_Drag> ("tool2", -2, -2, patient, fix);
 			tools [2] = Scene.Tool<Bp_Drag> ("tool3", 2, -2, patient, fix);
 			tools [3] = Scene.Tool<Injection_Drag> ("tool4", 4, -2, patient, fix);
-			Join (level, buttons, tools);
+			Scene.Join (level, buttons, tools);
 			Scene.Sprite ("red_image", -1, 0).Off<Thermater> ().itween_y = 1.5f;
 			GameObject heart = Scene.Sprite ("heart", 1, 0);
 			heart.Off<Heart_Script> ().coming_out_obj = heart;
@@ -143,13 +125,13 @@ public class DoctorLevelTests
 		GameObject[] tools = new GameObject[4], buttons = null;
 		List<int> asked = Scene.LoadAt (2, () => {
 			level = Scene.Level<Five> ("5th_Scene");
-			buttons = Buttons (level.gameObject);
+			buttons = Scene.Buttons (level.gameObject, 4);
 			GameObject patient = Patient (), fix = Scene.Object ("fix", 0.5f, 0.5f);
 			tools [0] = Scene.Tool<Injection_Drag> ("injection", -4, -2, patient, fix);
 			tools [1] = Scene.Tool<Soof_Drag> ("soof", -2, -2, patient, fix);
 			tools [2] = Scene.Tool<Pen_Drag> ("pen", 2, -2, patient, fix);
 			tools [3] = Scene.Tool<Knife_Drag> ("knife", 4, -2, patient, fix);
-			Join (level, buttons, tools);
+			Scene.Join (level, buttons, tools);
 			tools [0].Off<Injection_Animation> ().other_Obj = tools [0];
 			tools [0].With<tk2dSpriteAnimator> ();
 			for (int i = 1; i < 4; i++)
@@ -185,13 +167,13 @@ public class DoctorLevelTests
 		GameObject cut = null;
 		List<int> asked = Scene.LoadAt (6, () => {
 			level = Scene.Level<Six_Stitching> ("6th_Scene");
-			buttons = Buttons (level.gameObject);
+			buttons = Scene.Buttons (level.gameObject, 4);
 			GameObject patient = Patient (), fix = Scene.Object ("fix", 0.5f, 0.5f);
 			tools [0] = Scene.Tool<Needle_Drag> ("needle", -4, -2, patient, fix);
 			tools [1] = Scene.Tool<Soof_Drag> ("soof", -2, -2, patient, fix);
 			tools [2] = Scene.Tool<Bandage_Drag> ("bandage", 2, -2, patient, fix);
 			tools [3] = Scene.Sprite ("unused", 4, -2);
-			Join (level, buttons, tools);
+			Scene.Join (level, buttons, tools);
 			Knife (tools [1]);
 			Knife (tools [2]);
 			GameObject stitches = Scene.Object ("needle_position", 0, 0);
@@ -230,7 +212,7 @@ public class DoctorLevelTests
 		GameObject capture = null, sicer = null, baby = null;
 		List<int> asked = Scene.LoadAt (7, () => {
 			level = Scene.Level<Seven_Script> ("7th_Scene");
-			GameObject[] buttons = Buttons (level.gameObject);
+			GameObject[] buttons = Scene.Buttons (level.gameObject, 4);
 			GameObject patient = Patient ();
 			capture = Scene.Tool<Sicer_Capture_Drag> ("sicer_capture", -4, -2, patient, Scene.Object ("capture_fix", -0.5f, 0));
 			capture.GetComponent<Sicer_Capture_Drag> ().enabled = true;
@@ -239,7 +221,7 @@ public class DoctorLevelTests
 			tap.targetObject = level.gameObject;
 			tap.ActionDown = "Sprite_Change";
 			tap.enabled = false;
-			Join (level, buttons, new [] { Scene.Sprite ("t1", -4, -4), Scene.Sprite ("t2", -2, -4), Scene.Sprite ("t3", 2, -4), Scene.Sprite ("t4", 4, -4) });
+			Scene.Join (level, buttons, new [] { Scene.Sprite ("t1", -4, -4), Scene.Sprite ("t2", -2, -4), Scene.Sprite ("t3", 2, -4), Scene.Sprite ("t4", 4, -4) });
 			baby = Scene.Sprite ("baby", 0, -1);
 			Scene.Object ("baby_p", 0, -2);
 			Scene.Object ("sicer_capturep", -2, 2);
@@ -273,9 +255,9 @@ public class DoctorLevelTests
 	{
 		Scene.New ();
 		Six_Script level = Scene.Level<Six_Script> ("six");
-		GameObject[] buttons = Buttons (level.gameObject);
+		GameObject[] buttons = Scene.Buttons (level.gameObject, 4);
 		GameObject[] tools = { Scene.Sprite ("t1", -4, -2), Scene.Sprite ("t2", -2, -2), Scene.Sprite ("t3", 2, -2), Scene.Sprite ("t4", 4, -2) };
-		Join (level, buttons, tools);
+		Scene.Join (level, buttons, tools);
 		Scene.Load ();
 		tools [0].transform.position = new Vector3 (-4, -10, 0);
 

@@ -16,18 +16,26 @@ public class DragLatestLevelTests
 		return tool;
 	}
 
+	/// <summary>
+	/// Two tools at Arrays[2] and Arrays[3]; the first is enabled in the scene, as these levels'
+	/// Start does not enable it, and hands on to the second.
+	/// </summary>
+	static void TwoTools (MonoBehaviour level, Drag_Latest[] tools)
+	{
+		GameObject pan = Pan (), fix = Scene.Object ("fix", 0, 0.5f);
+		for (int i = 0; i < 2; i++)
+			tools [i] = Tool (level, 2 + i, -4 + 8 * i, pan, fix);
+		tools [0].enabled = true;
+		tools [0].GetComponent<Collider2D> ().enabled = true;
+		tools [0].Enable_Drag_Index = 3;
+		Scene.Join (level, tools [0].gameObject, tools [1].gameObject);
+	}
+
 	static GameObject Pan ()
 	{
 		GameObject pan = Scene.Sprite ("pan", 0, 0);
 		pan.transform.localScale = new Vector3 (3, 3, 1);
 		return pan;
-	}
-
-	static void Join (MonoBehaviour level, params GameObject[] rest)
-	{
-		var all = new List<GameObject> ((GameObject[])level.GetType ().GetField ("Arrays").GetValue (level));
-		all.AddRange (rest);
-		Scene.Set (level, "Arrays", all.ToArray ());
 	}
 
 	/// <summary>A result picture: Result_img left disabled, fading color0 out and color1 in.</summary>
@@ -68,7 +76,7 @@ public class DragLatestLevelTests
 				tools [i].Enable_Drag_Index = 3 + i;
 				tools [i].Enable_Drag_function = i < 2 ? "Common_Drag_Enable" : "Complete_Scene";
 			}
-			Join (level, tools.Select (t => t.gameObject).ToArray ());
+			Scene.Join (level, tools.Select (t => t.gameObject).ToArray ());
 		});
 		Vector3 nextHome = level.Arrays [0].At ();
 
@@ -97,12 +105,7 @@ public class DragLatestLevelTests
 		Drag_Latest[] tools = new Drag_Latest[2];
 		Scene.LoadAt (22, () => {
 			level = Scene.Level<Scene3> ("Scene3");
-			GameObject pan = Pan (), fix = Scene.Object ("fix", 0, 0.5f);
-			for (int i = 0; i < 2; i++)
-				tools [i] = Tool (level, 2 + i, -4 + 8 * i, pan, fix);
-			tools [0].enabled = true;
-			tools [0].GetComponent<Collider2D> ().enabled = true;
-			tools [0].Enable_Drag_Index = 3;
+			TwoTools (level, tools);
 			tools [0].oil_rotate_function2 = "Function1";
 			tools [1].oil_rotate_function2 = "Function2";
 			Scene.Sprite ("first_process", -2, 2).Off<Up> ();
@@ -110,7 +113,6 @@ public class DragLatestLevelTests
 			Timers ();
 			Result ("Bowl");
 			Result ("final_color_bowl").gameObject.Off<AudioSource> ();
-			Join (level, tools [0].gameObject, tools [1].gameObject);
 		});
 		Vector3 nextHome = level.Arrays [0].At ();
 
@@ -142,17 +144,11 @@ public class DragLatestLevelTests
 		Drag_Latest[] tools = new Drag_Latest[2];
 		Scene.LoadAt (24, () => {
 			level = Scene.Level<Scene33> ("Scene33");
-			GameObject pan = Pan (), fix = Scene.Object ("fix", 0, 0.5f);
-			for (int i = 0; i < 2; i++)
-				tools [i] = Tool (level, 2 + i, -4 + 8 * i, pan, fix);
-			tools [0].enabled = true;
-			tools [0].GetComponent<Collider2D> ().enabled = true;
-			tools [0].Enable_Drag_Index = 3;
+			TwoTools (level, tools);
 			tools [0].Enable_Drag_function = "Common_Drag_Enable";
 			tools [1].Enable_Drag_function = "Function2";
 			Timers ();
 			Result ("cheez");
-			Join (level, tools [0].gameObject, tools [1].gameObject);
 		});
 		Vector3 nextHome = level.Arrays [0].At ();
 
@@ -199,7 +195,7 @@ public class DragLatestLevelTests
 			Sprite_Change_Best cut = piece.Off<Sprite_Change_Best> ();
 			cut.folder_name = "Piece";
 			cut.call_start1_not2 = 1;
-			Join (level, fillers.ToArray ());
+			Scene.Join (level, fillers.ToArray ());
 			level.Arrays = level.Arrays.Concat (new [] { piece }).ToArray ();
 		});
 		Vector3 nextHome = level.Arrays [0].At ();

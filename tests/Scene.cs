@@ -62,6 +62,26 @@ public static class Scene
 
 	public static T With<T> (this GameObject g) where T : Component { return g.AddComponent<T> (); }
 
+	/// <summary>A level's buttons (Arrays[2] on) sending Button1, Button2... to the level.</summary>
+	public static GameObject[] Buttons (GameObject host, int count)
+	{
+		var b = new GameObject[count];
+		for (int i = 0; i < count; i++)
+			b [i] = Button ("button" + (i + 1), -4 + 2 * i, 3.5f, host, "Button" + (i + 1));
+		return b;
+	}
+
+	/// <summary>Appends the groups to the level's Arrays, after the next and back buttons.</summary>
+	public static void Join (MonoBehaviour level, params GameObject[][] groups)
+	{
+		var all = new List<GameObject> ((GameObject[])level.GetType ().GetField ("Arrays").GetValue (level));
+		foreach (GameObject[] g in groups)
+			all.AddRange (g);
+		Set (level, "Arrays", all.ToArray ());
+	}
+
+	public static void Join (MonoBehaviour level, params GameObject[] rest) { Join (level, new [] { rest }); }
+
 	/// <summary>A component left disabled, as the scene holds it until a level enables it.</summary>
 	public static T Off<T> (this GameObject g) where T : Behaviour
 	{

@@ -46,6 +46,7 @@ public class Scene3 : MonoBehaviour
         // Start overwrites GameManager's drag index with starting_index, so anything else that
         // sets it earlier is replaced.
         GameManager.Instance.Enable_Drag_Index = starting_index;
+        Common_Drag_Enable();
     }
 
     void Common_Drag_Enable()

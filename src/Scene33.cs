@@ -56,6 +56,7 @@ public class Scene33 : MonoBehaviour
         // Drag enabling starts from starting_index (2 by default), so tools before that index are
         // not the first to be dragged.
         GameManager.Instance.Enable_Drag_Index = starting_index;
+        Common_Drag_Enable();
 
     }
     /// <summary>

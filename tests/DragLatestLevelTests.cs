@@ -16,17 +16,12 @@ public class DragLatestLevelTests
 		return tool;
 	}
 
-	/// <summary>
-	/// Two tools at Arrays[2] and Arrays[3]; the first is enabled in the scene, as these levels'
-	/// Start does not enable it, and hands on to the second.
-	/// </summary>
+	/// <summary>Two tools at Arrays[2] and Arrays[3], the first handing on to the second.</summary>
 	static void TwoTools (MonoBehaviour level, Drag_Latest[] tools)
 	{
 		GameObject pan = Pan (), fix = Scene.Object ("fix", 0, 0.5f);
 		for (int i = 0; i < 2; i++)
 			tools [i] = Tool (level, 2 + i, -4 + 8 * i, pan, fix);
-		tools [0].enabled = true;
-		tools [0].GetComponent<Collider2D> ().enabled = true;
 		tools [0].Enable_Drag_Index = 3;
 		Scene.Join (level, tools [0].gameObject, tools [1].gameObject);
 	}

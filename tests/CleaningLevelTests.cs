@@ -80,6 +80,12 @@ public class CleaningLevelTests
 			}
 			tools [0] = Scene.Tool<Drag> ("spade", -5, -2, null, null);
 			tools [0].With<Rigidbody2D> ();
+			DustBin_Script take = tools [0].With<DustBin_Script> ();
+			take.ScriptNumber = 0;
+			take.OtherGameObject = level.gameObject;
+			take.check_component = Scene.Dirt ("garbage", 3, -1, 2);
+			take.CollisionCounterLimit = 2;
+			take.spade_fix_position = Scene.Object ("over_the_bin", 5, 1);
 			tools [1] = Scene.Tool<Drag> ("powder", -3, -3.5f, null, null);
 			Paodeen_Script powder = tools [1].With<Paodeen_Script> ();
 			powder.Rects = new [] { skin };
@@ -91,14 +97,7 @@ public class CleaningLevelTests
 			tools [3].GetComponent<Collision_Color_Down> ().Alpha_Value = 0.2f;
 			tools [4] = Scene.Cleaner<Drag, Collition_Tube> ("tube2", 3, -3.5f, level.gameObject, dirt [2], 0);
 			bin = Scene.Sprite ("dustbin", 5, 0);
-			bin.With<PolygonCollider2D> ().isTrigger = true;
 			bin.Off<Up> ();
-			DustBin_Script take = bin.With<DustBin_Script> ();
-			take.ScriptNumber = 0;
-			take.OtherGameObject = level.gameObject;
-			take.check_component = tools [0];
-			take.CollisionCounterLimit = 1;
-			take.spade_fix_position = Scene.Object ("bin_fix", 5, 0.5f);
 			Scene.Join (level, buttons, tools, new [] { bin });
 		});
 		Vector3 nextHome = level.Arrays [0].At ();
@@ -107,10 +106,10 @@ public class CleaningLevelTests
 		Assert.True (buttons [0].GetComponent<tk2dButton> ().enabled);
 		Assert.False (buttons [1].GetComponent<tk2dButton> ().enabled);
 		Scene.Tap (buttons [0].At ());
-		Engine.Run (3.5f);
-		Scene.Drag (tools [0].At (), bin.At ());
-		Assert.Equal (new Vector3 (5, 0.5f, 0), bin.At ());
+		Engine.Run (4.5f);
+		Scene.Rub (tools [0], new Vector3 (3, -1, 0), new Vector3 (4, -1, 0));
 		Engine.Run (4);
+		Assert.Null (tools [0].GetComponent<Drag> ());
 		Assert.True (tools [0].At ().y > 5);
 		Assert.False (buttons [1].GetComponent<tk2dButton> ().enabled);
 		Engine.Run (2);
@@ -136,6 +135,7 @@ public class CleaningLevelTests
 				Assert.True (buttons [i + 1].GetComponent<tk2dButton> ().enabled);
 		}
 		Engine.Run (2);
+		Assert.True (bin.At ().y > 5);
 		Scene.Completes (level.Arrays [0], nextHome, asked, 6);
 	}
 

@@ -111,7 +111,8 @@ namespace UnityEngine
 		public static void Step (float seconds = 1 / 60f)
 		{
 			time += seconds;
-			foreach (MonoBehaviour b in Live<MonoBehaviour> ().Where (b => !b.started && b.isActiveAndEnabled)) {
+			foreach (MonoBehaviour b in Live<MonoBehaviour> ()) {
+				// Checked here, as an earlier Start may disable or start this one.
 				if (b.started || !b.isActiveAndEnabled)
 					continue;
 				b.started = true;

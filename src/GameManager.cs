@@ -159,7 +159,7 @@ public class GameManager {
 	}
 	public void RotateToObject(GameObject moveObject,Transform destinationObject,float timeValue, float delayValue, string easeType, string																														loopType, string functionName, GameObject gameObject){
 		
-		iTween.RotateTo (moveObject, iTween.Hash ("Rotation", destinationObject.rotation, "time", timeValue, "delay", delayValue, "easeType", 																										easeType, "looptype", loopType, "OnComplete", functionName, "OnCompleteTarget", gameObject));
+		iTween.RotateTo (moveObject, iTween.Hash ("Rotation", destinationObject.eulerAngles, "time", timeValue, "delay", delayValue, "easeType", 																										easeType, "looptype", loopType, "OnComplete", functionName, "OnCompleteTarget", gameObject));
 		
 	}
 	public void RotateToValueBy(GameObject moveObject,float xValue,float yValue,float zValue,float timeValue, float delayValue, string easeType,																											   string loopType, string functionName, GameObject gameObject){

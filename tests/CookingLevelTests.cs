@@ -183,7 +183,9 @@ public class CookingLevelTests
 				bowls [i].Off<Up> ();
 				if (scales) {
 					tools [i].Off<Scale_0> ();
-					tools [i].Off<Scale_1> ();
+					Scale_1 grow = tools [i].Off<Scale_1> ();
+					grow.direct_itween = 0;
+					grow.Itween_time = 1;
 				}
 			}
 			Scene.Join (level, tools);

@@ -107,7 +107,7 @@ public class DragLatestLevelTests
 			Scene.Sprite ("second_process", 2, 2).Off<Up> ();
 			Timers ();
 			Result ("Bowl");
-			Result ("final_color_bowl").gameObject.Off<AudioSource> ();
+			Result ("final_color_bowl").gameObject.Off<AudioSource> ().clip = new AudioClip ();
 		});
 		Vector3 nextHome = level.Arrays [0].At ();
 
@@ -125,7 +125,7 @@ public class DragLatestLevelTests
 		Assert.Equal (1, Alpha ("Bowl_done"));
 		Engine.Run (10);
 		Assert.Equal (1, Alpha ("final_color_bowl_done"));
-		Assert.True (GameObject.Find ("final_color_bowl").GetComponent<AudioSource> ().enabled);
+		Assert.True (GameObject.Find ("final_color_bowl").GetComponent<AudioSource> ().isPlaying);
 		Engine.Run (12);
 		Assert.Contains ("DorbeVan.ShowUnityAd", Engine.Log);
 		Scene.Completes (level.Arrays [0], nextHome, null, 0);

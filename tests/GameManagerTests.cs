@@ -20,10 +20,11 @@ public class GameManagerTests
 	{
 		Scene.New ();
 		GameManager gm = GameManager.Instance;
-		GameObject[] things = Enumerable.Range (0, 8).Select (i => Scene.Sprite ("thing" + i, -6 + 1.5f * i, 0)).ToArray ();
+		GameObject[] things = Enumerable.Range (0, 9).Select (i => Scene.Sprite ("thing" + i, -6 + 1.5f * i, 0)).ToArray ();
 		Listener listener = Scene.Object ("listener").With<Listener> ();
 		GameObject goal = Scene.Object ("goal", 3, 3);
 		goal.transform.localScale = new Vector3 (2, 3, 1);
+		goal.transform.eulerAngles = new Vector3 (0, 0, 60);
 		GameObject sound = Scene.Object ("sound");
 		sound.With<AudioSource> ();
 		GameObject particles = Scene.Particles ("particles");
@@ -41,6 +42,7 @@ public class GameManagerTests
 		gm.ScaleToObject (things [5], goal.transform, 0.5f, 0, "linear", "none", "not", listener.gameObject);
 		gm.ShakeToValuePosition (things [6], 0.5f, 0.5f, 0, 0.5f, 0, "linear", "none", "not", listener.gameObject);
 		gm.ShakeToValueRotation (things [7], 0, 0, 20, 0.5f, 0, "linear", "none", "not", listener.gameObject);
+		gm.RotateToObject (things [8], goal.transform, 0.5f, 0, "linear", "none", "not", listener.gameObject);
 		Engine.Run (0.25f);
 		Assert.NotEqual (new Vector3 (3, 0, 0), things [6].At ());
 		Assert.NotEqual (0, things [7].transform.eulerAngles.z);
@@ -55,6 +57,7 @@ public class GameManagerTests
 		Assert.Equal (new Vector3 (2, 3, 1), things [5].transform.localScale);
 		Assert.Equal (new Vector3 (3, 0, 0), things [6].At ());
 		Assert.Equal (0, things [7].transform.eulerAngles.z, 2);
+		Assert.Equal (60, things [8].transform.eulerAngles.z, 2);
 
 		gm.MoveToValue (things [0], 5, 5, 1, 0, "linear", "none", "not", listener.gameObject);
 		Engine.Run (0.5f);

@@ -165,7 +165,9 @@ public class MenuAndButtonTests
 	{
 		Scene.New ();
 		System.Action build = () => {
-			Scene.Object ("music").With<AudioSource> ().gameObject.With<BgSoundController> ();
+			AudioSource sound = Scene.Object ("music").With<AudioSource> ();
+			sound.clip = new AudioClip ();
+			sound.gameObject.With<BgSoundController> ();
 			Scene.Object ("old").tag = "DOnLoad";
 			Scene.Object ("cleaner").With<DestroyOnLoad> ();
 		};
@@ -180,6 +182,7 @@ public class MenuAndButtonTests
 		Engine.Step ();
 		Assert.Single (Engine.Objects (), g => g.name == "music");
 		Assert.True (music == GameObject.Find ("music"));
+		Assert.True (music.GetComponent<AudioSource> ().isPlaying);
 		Assert.Null (GameObject.Find ("old"));
 		Assert.Equal (2, Application.loadedLevel);
 		Scene.NoExceptions ();

@@ -40,6 +40,13 @@ namespace UnityEngine
 		public void Play () { playing = true; }
 		public void Stop () { playing = false; }
 		public void PlayOneShot (AudioClip clip) { oneShots++; }
+
+		/// <summary>A source with a clip and playOnAwake plays when it becomes active and enabled.</summary>
+		void OnEnable ()
+		{
+			if (clip != null && playOnAwake)
+				Play ();
+		}
 	}
 
 	public class ParticleSystem : Component

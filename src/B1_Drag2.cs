@@ -232,7 +232,7 @@ public class B1_Drag2 : MonoBehaviour
 		{
 			mobility_particles.Stop();
 		}
-		if ((bool)arrowSelf_position)
+		if ((bool)arrowSelf_position && (bool)Arrow)
 		{
 			Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
 		}

@@ -196,9 +196,7 @@ public class B1_Drag3 : MonoBehaviour {
 			mobility_particles.Stop ();
 		
 		
-		if (arrowSelf_position) {
-			// Checks arrowSelf_position but uses Arrow, so Arrow must be assigned whenever
-			// arrowSelf_position is.
+		if (arrowSelf_position && Arrow) {
 			Arrow.GetComponent <SpriteRenderer> ().color = new Color (1, 1, 1, 0);
 		}
 		if (GetComponent <tk2dSpriteAnimator> ()) {

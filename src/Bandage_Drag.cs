@@ -221,10 +221,8 @@ public class Bandage_Drag : MonoBehaviour
         if (mobility_particles) { mobility_particles.Stop(); }
 
 
-        if (arrowSelf_position)
+        if (arrowSelf_position && Arrow)
         {
-            // Guarded by arrowSelf_position, not Arrow, so Arrow must be set whenever
-            // arrowSelf_position is.
             Arrow.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
         }
 

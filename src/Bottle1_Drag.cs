@@ -247,7 +247,7 @@ public class Bottle1_Drag : MonoBehaviour{
             mobility_particles.Stop();
         }
 
-        if (arrowSelf_position)
+        if (arrowSelf_position && Arrow)
         {
             Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
         }

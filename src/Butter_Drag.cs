@@ -215,9 +215,8 @@ public class Butter_Drag : MonoBehaviour
 		{
 			mobility_particles.Stop();
 		}
-		if ((bool)arrowSelf_position)
+		if ((bool)arrowSelf_position && (bool)Arrow)
 		{
-			// The guard tests arrowSelf_position, but the object changed is Arrow.
 			Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
 		}
 		if ((bool)GetComponent<tk2dSpriteAnimator>())

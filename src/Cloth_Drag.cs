@@ -80,10 +80,8 @@ public class Cloth_Drag : MonoBehaviour
 
                         if (curPosition.y < Rects[0].GetComponent<Renderer>().bounds.max.y)
                         {
-                            if(!GameManager.Instance.depthMaskObjectNotInstansited)
+                            if(!GameManager.Instance.depthMaskObjectNotInstansited && Arrow)
                         {
-                            // Arrow has no null check here, so it must be assigned whenever Rects
-                            // is non-empty.
                             Arrow.GetComponent<SpriteRenderer>().color = new Color(1,1,1,0);
                         
                         }

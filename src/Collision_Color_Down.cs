@@ -44,8 +44,9 @@ public class Collision_Color_Down : MonoBehaviour {
 					GameObject NewParti= (GameObject) Instantiate(Particles,other.gameObject.transform.position,Quaternion.identity);
 					NewParti.GetComponent<Renderer>().sortingOrder=100;
 				}
-				// Only the Collider2D is destroyed, so the cleared sprite stops counting but stays
-				// in the scene.
+				// Only the Collider2D is switched off and destroyed, so the cleared sprite stops
+				// counting at once but stays in the scene.
+				other.enabled=false;
 				Destroy(other);
 				collisionCounter++; //increase when point is yellow
 				// The equality test fires completion exactly once, when the last child is cleared.

@@ -302,10 +302,8 @@ public class Cream_Drag : MonoBehaviour
             mobility_particles.Stop();
         }
 
-        if ((arrowSelf_position))
+        if ((arrowSelf_position) && (Arrow))
         {
-            // Gated on arrowSelf_position but uses Arrow, so setting the first without the second
-            // throws here.
             Arrow.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
         }
         if ((GetComponent<tk2dSpriteAnimator>()))

@@ -232,9 +232,7 @@ public class Egg3_Drag : MonoBehaviour
             mobility_particles.Stop();
         }
 
-        // Checks arrowSelf_position but uses Arrow, so Arrow must be set whenever
-        // arrowSelf_position is.
-        if (arrowSelf_position)
+        if (arrowSelf_position && Arrow)
         {
             Arrow.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
         }

@@ -348,10 +348,8 @@ public class EggTray_Drag : MonoBehaviour
             mobility_particles.Stop();
         }
 
-        if (arrowSelf_position)
+        if (arrowSelf_position && Arrow)
         {
-            // Reads Arrow when only arrowSelf_position was checked, so both must be assigned
-            // together.
             Arrow.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
         }
 

@@ -108,11 +108,11 @@ public class Eight_Scirpt : MonoBehaviour {
 		iTween.MoveTo(Arrays[10],iTween.Hash("Position",ArrayPosition[10].transform.position,"time",2f,"delay",1f,"easetype",iTween.EaseType.easeOutBounce,"oncomplete","T4_Coming","oncompletetarget",this.gameObject));
 	}
 	void Button5(){
-		iTween.Stop(Arrays[3]);
-		Arrays[3].AddComponent<Rotation1>();
-		GameObject NewParti1= (GameObject) Instantiate(Particles2,Arrays[5].transform.position,Quaternion.identity);
+		iTween.Stop(Arrays[6]);
+		Arrays[6].AddComponent<Rotation1>();
+		GameObject NewParti1= (GameObject) Instantiate(Particles2,Arrays[6].transform.position,Quaternion.identity);
 		NewParti1.GetComponent<Renderer>().sortingOrder=100;
-		Arrays[3].GetComponent<tk2dButton>().enabled=false;
+		Arrays[6].GetComponent<tk2dButton>().enabled=false;
 		iTween.MoveTo(Arrays[11],iTween.Hash("Position",ArrayPosition[11].transform.position,"time",2f,"delay",1f,"easetype",iTween.EaseType.easeOutBounce,"oncomplete","T5_Coming","oncompletetarget",this.gameObject));
 	}
 	void T1_Coming(){

@@ -257,7 +257,7 @@ public class GameManager {
 		
 	}//Iwteen resume ended here
 	//method to create an object
-	public void CreateObject (GameObject[] array,GameObject[] positionStore,GameObject tempObject){
+	public void CreateObject (GameObject[] array,ref GameObject[] positionStore,GameObject tempObject){
 		positionStore = new GameObject[array.Length];
 		Debug.Log (positionStore.Length);
 		

@@ -276,9 +276,8 @@ public class IceCreamPack_Drag : MonoBehaviour
 
         }
 
-        if (arrowSelf_position)
+        if (arrowSelf_position && Arrow)
         {
-            // Uses Arrow under an arrowSelf_position check, so both must be assigned.
             Arrow.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
 
         }

@@ -303,10 +303,8 @@ public class Machine1_Drag : MonoBehaviour
             mobility_particles.Stop();
         }
 
-        if ((arrowSelf_position))
+        if ((arrowSelf_position) && (Arrow))
         {
-            // Uses Arrow while checking arrowSelf_position, so the two fields have to be set
-            // together.
             Arrow.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
         }
         if ((GetComponent<tk2dSpriteAnimator>()))

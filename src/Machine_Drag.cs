@@ -223,9 +223,8 @@ public class Machine_Drag : MonoBehaviour
 		{
 			mobility_particles.Stop();
 		}
-		if ((bool)arrowSelf_position)
+		if ((bool)arrowSelf_position && (bool)Arrow)
 		{
-			// This is guarded by arrowSelf_position, yet it writes to Arrow.
 			Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
 		}
 		if ((bool)GetComponent<tk2dSpriteAnimator>())

@@ -135,6 +135,7 @@ public class Needle_Drag : MonoBehaviour {
                                 // Removing this component stops further drag and release
                                 // callbacks, so OnMouseUp no longer pulls the placed tool back to
                                 // setPosOnUP.
+                                Functionality_Off();
                                 Destroy(gameObject.GetComponent<Needle_Drag>());
 
                                 // Throws if no object named "needle_position" with a Needle_Script
@@ -245,10 +246,8 @@ public class Needle_Drag : MonoBehaviour {
             mobility_particles.Stop();
         }
 
-        if (arrowSelf_position)
+        if (arrowSelf_position && Arrow)
         {
-            // The check is on arrowSelf_position but Arrow is the one used, so an unset Arrow
-            // throws here.
             Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);          
         }
 

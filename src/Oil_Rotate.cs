@@ -57,9 +57,9 @@ public class Oil_Rotate : MonoBehaviour {
 		{
 			for (int i = 0; i < things_scale.Length; i++)
 			{
-				// Each tween has its own oncomplete, so Oil_Function2 runs once per entry and the
-				// return rotation restarts each time; an empty array stops the chain here.
-				iTween.ScaleTo(things_scale[i], iTween.Hash("scale", Vector3.one, "time", Itween_time, "delay", Itween_delay, "oncomplete", "Oil_Function2", "oncompletetarget", gameObject));
+				// The tweens end together, so only the first calls Oil_Function2; an empty array
+				// stops the chain here.
+				iTween.ScaleTo(things_scale[i], iTween.Hash("scale", Vector3.one, "time", Itween_time, "delay", Itween_delay, "oncomplete", i == 0 ? "Oil_Function2" : "not", "oncompletetarget", gameObject));
 
 			}
 		}

@@ -256,10 +256,8 @@ public class Owen_Drag: MonoBehaviour
             mobility_particles.Stop();
         }
 
-        if (arrowSelf_position)
+        if (arrowSelf_position && Arrow)
         {
-            // This checks arrowSelf_position but uses Arrow, so Arrow has to be set whenever
-            // arrowSelf_position is.
             Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0);
         }
 

@@ -243,9 +243,8 @@ public class Pen_Drag : MonoBehaviour {
             mobility_particles.Stop();
         }
 
-        if (arrowSelf_position)
+        if (arrowSelf_position && Arrow)
         {
-            // Checks arrowSelf_position yet uses Arrow, which is not null-checked here.
             Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
         }
 

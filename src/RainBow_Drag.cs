@@ -188,8 +188,7 @@ public class RainBow_Drag : MonoBehaviour {
 			mobility_particles.Stop ();
 		
 		
-		if (arrowSelf_position) {
-			// Only arrowSelf_position is checked, so Arrow must also be set.
+		if (arrowSelf_position && Arrow) {
 			Arrow.GetComponent <SpriteRenderer> ().color = new Color (1, 1, 1, 0);
 		}
 		if (GetComponent <tk2dSpriteAnimator> ()) {

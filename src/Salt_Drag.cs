@@ -297,9 +297,8 @@ public class Salt_Drag : MonoBehaviour
             mobility_particles.Stop();
         }
 
-        if ((arrowSelf_position))
+        if ((arrowSelf_position) && (Arrow))
         {
-            // Guarded by arrowSelf_position while touching Arrow, so both must be assigned.
             Arrow.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
         }
         if ((GetComponent<tk2dSpriteAnimator>()))

@@ -86,9 +86,8 @@ public class Shower_Drag : MonoBehaviour {
                 {
 					if (currentPosition.y > Rects [0].GetComponent<Renderer> ().bounds.min.y)
                     {
-						if (currentPosition.y < Rects [0].GetComponent<Renderer> ().bounds.max.y && !GameManager.Instance.depthMaskObjectNotInstansited)
+						if (currentPosition.y < Rects [0].GetComponent<Renderer> ().bounds.max.y && !GameManager.Instance.depthMaskObjectNotInstansited && Arrow)
                         {
-                            // Arrow is not null-checked here, unlike in downArrow.
                             Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
                         }
                     }

@@ -287,9 +287,7 @@ public class Soof_Drag : MonoBehaviour
 			mobility_particles.Stop();
 		}
 		
-		// The condition checks arrowSelf_position but the code uses Arrow; if Arrow is unset while
-		// arrowSelf_position is set, this throws.
-		if(arrowSelf_position)
+		if(arrowSelf_position && Arrow)
 		{
 			Arrow.GetComponent<SpriteRenderer> ().color = new Color(1, 1, 1, 0);
 		}

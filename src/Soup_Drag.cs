@@ -111,10 +111,8 @@ public class Soup_Drag : MonoBehaviour
 						{
 							// This component is not destroyed here, so the check repeats every
 							// drag frame and release still sends the tool back.
-							if(!GameManager.Instance.depthMaskObjectNotInstansited)
+							if(!GameManager.Instance.depthMaskObjectNotInstansited && Arrow)
 							{
-								// Arrow is not null-checked here, unlike in downArrow; if it is
-								// unset this throws once the tool is over the target.
 								Arrow.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0);
 							}
 						}

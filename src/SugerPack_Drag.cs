@@ -386,10 +386,8 @@ public class SugerPack_Drag : MonoBehaviour
 
         }
 
-        if (arrowSelf_position)
+        if (arrowSelf_position && Arrow)
         {
-            // Checks arrowSelf_position but uses Arrow, so it needs Arrow assigned whenever
-            // arrowSelf_position is set.
             Arrow.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
 
         }

@@ -82,8 +82,8 @@ public class Thermater_Drag : MonoBehaviour
 		
 		if(tool_working_sound)
 		{
-			// The working sound is not stopped in OnMouseUp or when the tool snaps, so it plays to
-			// the end of its clip, and keeps going if it loops.
+			// The working sound stops on release but not when the tool snaps, so after a snap it
+			// plays to the end of its clip, and keeps going if it loops.
 			tool_working_sound.Play();
 		}
 		if(shower_particles)
@@ -169,6 +169,11 @@ public class Thermater_Drag : MonoBehaviour
 	{
 		Cursor.visible = true;
 		gameObject.transform.position = setPosOnUP;
+		
+		if(tool_working_sound)
+		{
+			tool_working_sound.Stop();
+		}
 		
 		if(shower_particles)
 		{

@@ -330,9 +330,7 @@ public class Wire_Drag_Latest : MonoBehaviour {
 		{
 			mobility_particles.Stop();
 		}
-		// This checks arrowSelf_position but uses Arrow, so Arrow must be set whenever that
-		// position is.
-		if (arrowSelf_position)
+		if (arrowSelf_position && Arrow)
 		{
 			Arrow.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
 		}

@@ -147,23 +147,28 @@ public class CleaningLevelTests
 		GameObject[] buttons = null, dirt = new GameObject[2], tools = new GameObject[2];
 		List<int> asked = Scene.LoadAt (8, () => {
 			level = Scene.Level<Eight_Scirpt> ("8th_Scene");
-			buttons = Scene.Buttons (level.gameObject, 2);
+			buttons = Scene.Buttons (level.gameObject, 5);
 			for (int i = 0; i < 2; i++)
 				dirt [i] = Scene.Dirt ("dirt" + i, -2, 1.5f - i, 3);
 			tools [0] = Scene.Cleaner<Drag, CollissionScript> ("sponge", -5, -2, level.gameObject, dirt [0], 7);
 			tools [1] = Scene.Cleaner<Drag, Collition_Tube> ("tube", 5, -2, level.gameObject, dirt [1], 1);
-			GameObject[] rest = new GameObject[7];
-			for (int i = 0; i < 7; i++)
+			GameObject[] rest = new GameObject[4];
+			for (int i = 0; i < 4; i++) {
 				rest [i] = Scene.Sprite ("spare" + i, -6 + 2 * i, -4.5f);
-			foreach (GameObject spare in rest)
-				spare.Off<Up> ();
-			Scene.Join (level, buttons, new [] { rest [0], rest [1], rest [2] }, tools, new [] { rest [3], rest [4], rest [5], rest [6] });
+				rest [i].Off<Up> ();
+				rest [i].Off<Drag> ();
+			}
+			Scene.Join (level, buttons, tools, rest);
 		});
 		Vector3 nextHome = level.Arrays [0].At ();
 
 		Engine.Run (4);
 		Assert.True (buttons [0].GetComponent<tk2dButton> ().enabled);
 		Assert.False (buttons [1].GetComponent<tk2dButton> ().enabled);
+		// The fifth button, left enabled by the scene, spins and switches off itself.
+		Scene.Tap (buttons [4].At ());
+		Assert.False (buttons [4].GetComponent<tk2dButton> ().enabled);
+		Assert.NotNull (buttons [4].GetComponent<Rotation1> ());
 		Scene.Tap (buttons [0].At ());
 		Engine.Run (3.5f);
 		Scene.Rub (tools [0], Over (dirt [0]));

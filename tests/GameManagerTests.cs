@@ -77,9 +77,10 @@ public class GameManagerTests
 		gm.AudioStop (sound);
 		Assert.False (sound.GetComponent<AudioSource> ().isPlaying);
 
-		gm.CreateObject (new [] { things [0], things [1] }, null, goal);
+		GameObject[] stored = null;
+		gm.CreateObject (new [] { things [0], things [1] }, ref stored, goal);
 		Assert.Equal (things [1].At (), GameObject.Find ("object1").At ());
-		Assert.NotNull (GameObject.Find ("object0"));
+		Assert.Same (GameObject.Find ("object0"), stored [0]);
 		gm.AddPlayButtonScript (things [2]);
 		Assert.NotNull (things [2].GetComponent<PlayButtonTween> ());
 		gm.SpriteChange (face.gameObject, "happy");

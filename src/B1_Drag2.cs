@@ -57,11 +57,11 @@ public class B1_Drag2 : MonoBehaviour
 	/// </summary>
 	private void Start()
 	{
-		if ((bool)tool_voice_sound)
+		if (tool_voice_sound)
 		{
 			tool_voice_sound.Play();
 		}
-		if ((bool)arrowSelf_position)
+		if (arrowSelf_position)
 		{
 			downArrow(arrowSelf_position.position.x, arrowSelf_position.position.y);
 		}
@@ -75,39 +75,39 @@ public class B1_Drag2 : MonoBehaviour
 	{
 		// Keeps the grab point under the finger, so the tool does not jump its pivot onto the
 		// touch. For example, a tool at (2,1) grabbed at (1.5,1) gets offset (0.5,0).
-		offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
-		setPosOnUP = base.gameObject.transform.position;
-		if ((bool)tool_working_sound)
+		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
+		setPosOnUP = gameObject.transform.position;
+		if (tool_working_sound)
 		{
 			tool_working_sound.Play();
 		}
-		if ((bool)shower_particles)
+		if (shower_particles)
 		{
 			shower_particles.Play();
 		}
-		if ((bool)mobility_particles)
+		if (mobility_particles)
 		{
 			mobility_particles.Play();
 		}
-		if ((bool)Particles)
+		if (Particles)
 		{
-			UnityEngine.Object.Instantiate(Particles, base.gameObject.transform.position, Quaternion.identity);
+			Instantiate(Particles, gameObject.transform.position, Quaternion.identity);
 		}
-		if ((bool)arrowNext_position)
+		if (arrowNext_position)
 		{
 			downArrow(arrowNext_position.position.x, arrowNext_position.position.y);
 		}
-		if ((bool)GetComponent<tk2dSpriteAnimator>())
+		if (GetComponent<tk2dSpriteAnimator>())
 		{
 			GetComponent<tk2dSpriteAnimator>().Play();
 		}
-		if ((bool)Where_To_Tool_Work)
+		if (Where_To_Tool_Work)
 		{
 			Where_To_Tool_Work.SetActive(true);
 		}
-		if (this.ActionDownEvent != null)
+		if (ActionDownEvent != null)
 		{
-			this.ActionDownEvent();
+			ActionDownEvent();
 		}
 	}
 
@@ -117,39 +117,39 @@ public class B1_Drag2 : MonoBehaviour
 	/// </summary>
 	private void OnMouseDrag()
 	{
-		Vector3 vector = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-		Vector3 vector2 = Camera.main.ScreenToWorldPoint(vector) + offset;
-		base.gameObject.transform.position = vector2;
+		Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+		Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
+		gameObject.transform.position = curPosition;
 		// The test uses the tool's pivot, not the finger, and the bounds are strict, so a pivot
 		// exactly on an edge does not count. Only Rects[0] is tested, and nothing snaps while the
 		// GameManager flag is set.
-		if (Rects.Length != 0 && vector2.x > Rects[0].GetComponent<Renderer>().bounds.min.x && vector2.x < Rects[0].GetComponent<Renderer>().bounds.max.x && vector2.y > Rects[0].GetComponent<Renderer>().bounds.min.y && vector2.y < Rects[0].GetComponent<Renderer>().bounds.max.y && !GameManager.Instance.depthMaskObjectNotInstansited)
+		if (Rects.Length != 0 && curPosition.x > Rects[0].GetComponent<Renderer>().bounds.min.x && curPosition.x < Rects[0].GetComponent<Renderer>().bounds.max.x && curPosition.y > Rects[0].GetComponent<Renderer>().bounds.min.y && curPosition.y < Rects[0].GetComponent<Renderer>().bounds.max.y && !GameManager.Instance.depthMaskObjectNotInstansited)
 		{
 			Debug.Log("testtttt");
-			if ((bool)tool_fix_sound)
+			if (tool_fix_sound)
 			{
 				tool_fix_sound.Play();
 			}
-			if ((bool)Arrow)
+			if (Arrow)
 			{
 				Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
 			}
-			if ((bool)fixed_position)
+			if (fixed_position)
 			{
-				base.gameObject.transform.position = fixed_position.transform.position;
-				base.gameObject.transform.localRotation = fixed_position.transform.localRotation;
-				base.gameObject.transform.localScale = fixed_position.transform.localScale;
+				gameObject.transform.position = fixed_position.transform.position;
+				gameObject.transform.localRotation = fixed_position.transform.localRotation;
+				gameObject.transform.localScale = fixed_position.transform.localScale;
 				// With this component gone, OnMouseUp no longer runs, so the tool stays at the
 				// fixed spot instead of springing back.
-				UnityEngine.Object.Destroy(base.gameObject.GetComponent<B1_Drag2>());
-				base.gameObject.transform.parent = GameObject.Find("Scene8").transform;
+				Destroy(gameObject.GetComponent<B1_Drag2>());
+				gameObject.transform.parent = GameObject.Find("Scene8").transform;
 				// Tells the scene that the third tool was applied.
 				GameObject.Find("Scene8").GetComponent<Scene8>().Tool3();
 			}
 		}
-		if (this.ActionMoveEvent != null)
+		if (ActionMoveEvent != null)
 		{
-			this.ActionMoveEvent();
+			ActionMoveEvent();
 		}
 	}
 
@@ -160,34 +160,34 @@ public class B1_Drag2 : MonoBehaviour
 	public void OnMouseUp()
 	{
 		Cursor.visible = true;
-		base.gameObject.transform.position = setPosOnUP;
-		if ((bool)tool_working_sound)
+		gameObject.transform.position = setPosOnUP;
+		if (tool_working_sound)
 		{
 			tool_working_sound.Stop();
 		}
-		if ((bool)shower_particles)
+		if (shower_particles)
 		{
 			shower_particles.Stop();
 		}
-		if ((bool)mobility_particles)
+		if (mobility_particles)
 		{
 			mobility_particles.Stop();
 		}
-		if ((bool)arrowSelf_position)
+		if (arrowSelf_position)
 		{
 			downArrow(arrowSelf_position.position.x, arrowSelf_position.position.y);
 		}
-		if ((bool)GetComponent<tk2dSpriteAnimator>())
+		if (GetComponent<tk2dSpriteAnimator>())
 		{
 			GetComponent<tk2dSpriteAnimator>().Stop();
 		}
-		if ((bool)Where_To_Tool_Work)
+		if (Where_To_Tool_Work)
 		{
 			Where_To_Tool_Work.SetActive(false);
 		}
-		if (this.ActionUpEvent != null)
+		if (ActionUpEvent != null)
 		{
-			this.ActionUpEvent();
+			ActionUpEvent();
 		}
 	}
 
@@ -197,17 +197,17 @@ public class B1_Drag2 : MonoBehaviour
 	/// </summary>
 	public void downArrow(float pX, float pY)
 	{
-		if ((bool)Arrow)
+		if (Arrow)
 		{
 			Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
 			iTween.Stop(Arrow);
 			if (Arrow.GetComponent<DownArrowEffect>() != null)
 			{
-				UnityEngine.Object.Destroy(Arrow.GetComponent<DownArrowEffect>());
+				Destroy(Arrow.GetComponent<DownArrowEffect>());
 			}
 			if (Arrow.GetComponent<LeftArrowEffect>() != null)
 			{
-				UnityEngine.Object.Destroy(Arrow.GetComponent<LeftArrowEffect>());
+				Destroy(Arrow.GetComponent<LeftArrowEffect>());
 			}
 			Arrow.transform.position = new Vector2(pX, pY);
 			Arrow.AddComponent<DownArrowEffect>();
@@ -220,27 +220,27 @@ public class B1_Drag2 : MonoBehaviour
 	/// </summary>
 	public void Functionality_Off()
 	{
-		if ((bool)tool_working_sound)
+		if (tool_working_sound)
 		{
 			tool_working_sound.Stop();
 		}
-		if ((bool)shower_particles)
+		if (shower_particles)
 		{
 			shower_particles.Stop();
 		}
-		if ((bool)mobility_particles)
+		if (mobility_particles)
 		{
 			mobility_particles.Stop();
 		}
-		if ((bool)arrowSelf_position && (bool)Arrow)
+		if (arrowSelf_position && Arrow)
 		{
 			Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
 		}
-		if ((bool)GetComponent<tk2dSpriteAnimator>())
+		if (GetComponent<tk2dSpriteAnimator>())
 		{
 			GetComponent<tk2dSpriteAnimator>().Stop();
 		}
-		if ((bool)Where_To_Tool_Work)
+		if (Where_To_Tool_Work)
 		{
 			Where_To_Tool_Work.SetActive(false);
 		}

@@ -49,11 +49,11 @@ public class Floor_Drag : MonoBehaviour
 
 	private void Start()
 	{
-		if ((bool)tool_voice_sound)
+		if (tool_voice_sound)
 		{
 			tool_voice_sound.Play();
 		}
-		if ((bool)arrowSelf_position)
+		if (arrowSelf_position)
 		{
 			downArrow(arrowSelf_position.position.x, arrowSelf_position.position.y);
 		}
@@ -63,74 +63,75 @@ public class Floor_Drag : MonoBehaviour
 	{
 		// screenPoint stays at its default, so the pointer is converted at z 0. The offset keeps
 		// the grab point fixed relative to the pointer.
-		offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
-		setPosOnUP = base.gameObject.transform.position;
-		if ((bool)tool_working_sound)
+		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
+		setPosOnUP = gameObject.transform.position;
+		if (tool_working_sound)
 		{
 			tool_working_sound.Play();
 		}
-		if ((bool)shower_particles)
+		if (shower_particles)
 		{
 			shower_particles.Play();
 		}
-		if ((bool)mobility_particles)
+		if (mobility_particles)
 		{
 			mobility_particles.Play();
 		}
-		if ((bool)Particles)
+		if (Particles)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(Particles, base.gameObject.transform.position, Quaternion.identity);
+			Instantiate(Particles, gameObject.transform.position, Quaternion.identity);
 		}
-		if ((bool)arrowNext_position)
+		if (arrowNext_position)
 		{
 			downArrow(arrowNext_position.position.x, arrowNext_position.position.y);
 		}
-		if ((bool)GetComponent<tk2dSpriteAnimator>())
+		if (GetComponent<tk2dSpriteAnimator>())
 		{
 			GetComponent<tk2dSpriteAnimator>().Play();
 		}
-		if ((bool)Where_To_Tool_Work)
+		if (Where_To_Tool_Work)
 		{
 			Where_To_Tool_Work.SetActive(true);
 		}
-		if (this.ActionDownEvent != null)
+		if (ActionDownEvent != null)
 		{
-			this.ActionDownEvent();
+			ActionDownEvent();
 		}
 	}
 
 	private void OnMouseDrag()
 	{
-		Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-		Vector3 vector = (base.gameObject.transform.position = Camera.main.ScreenToWorldPoint(position) + offset);
+		Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+		Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
+		gameObject.transform.position = curPosition;
 		// Snapping happens during the drag as soon as the tool's position is strictly inside the
 		// renderer bounds of Rects[0]. If Rects is empty, the tool never snaps.
-		if (Rects.Length != 0 && vector.x > Rects[0].GetComponent<Renderer>().bounds.min.x && vector.x < Rects[0].GetComponent<Renderer>().bounds.max.x && vector.y > Rects[0].GetComponent<Renderer>().bounds.min.y && vector.y < Rects[0].GetComponent<Renderer>().bounds.max.y && !GameManager.Instance.depthMaskObjectNotInstansited)
+		if (Rects.Length != 0 && curPosition.x > Rects[0].GetComponent<Renderer>().bounds.min.x && curPosition.x < Rects[0].GetComponent<Renderer>().bounds.max.x && curPosition.y > Rects[0].GetComponent<Renderer>().bounds.min.y && curPosition.y < Rects[0].GetComponent<Renderer>().bounds.max.y && !GameManager.Instance.depthMaskObjectNotInstansited)
 		{
 			Debug.Log("testtttt");
-			if ((bool)tool_fix_sound)
+			if (tool_fix_sound)
 			{
 				tool_fix_sound.Play();
 			}
-			if ((bool)Arrow)
+			if (Arrow)
 			{
 				Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
 			}
-			if ((bool)fixed_position)
+			if (fixed_position)
 			{
-				base.gameObject.transform.position = fixed_position.transform.position;
-				base.gameObject.transform.localRotation = fixed_position.transform.localRotation;
-				base.gameObject.transform.localScale = fixed_position.transform.localScale;
+				gameObject.transform.position = fixed_position.transform.position;
+				gameObject.transform.localRotation = fixed_position.transform.localRotation;
+				gameObject.transform.localScale = fixed_position.transform.localScale;
 				// Removing this component stops OnMouseUp from being delivered, so the snapped
 				// tool is not sent back to setPosOnUP.
-				UnityEngine.Object.Destroy(GetComponent<Floor_Drag>());
+				Destroy(GetComponent<Floor_Drag>());
 				// An Oil_Rotate is expected on this object; without one this line throws.
-				base.gameObject.GetComponent<Oil_Rotate>().enabled = true;
+				gameObject.GetComponent<Oil_Rotate>().enabled = true;
 			}
 		}
-		if (this.ActionMoveEvent != null)
+		if (ActionMoveEvent != null)
 		{
-			this.ActionMoveEvent();
+			ActionMoveEvent();
 		}
 	}
 
@@ -139,50 +140,50 @@ public class Floor_Drag : MonoBehaviour
 		Cursor.visible = true;
 		// Every release returns the tool to its drag-start position, with z set to 0 because the
 		// stored value is a Vector2.
-		base.gameObject.transform.position = setPosOnUP;
-		if ((bool)tool_working_sound)
+		gameObject.transform.position = setPosOnUP;
+		if (tool_working_sound)
 		{
 			tool_working_sound.Stop();
 		}
-		if ((bool)shower_particles)
+		if (shower_particles)
 		{
 			shower_particles.Stop();
 		}
-		if ((bool)mobility_particles)
+		if (mobility_particles)
 		{
 			mobility_particles.Stop();
 		}
-		if ((bool)arrowSelf_position)
+		if (arrowSelf_position)
 		{
 			downArrow(arrowSelf_position.position.x, arrowSelf_position.position.y);
 		}
-		if ((bool)GetComponent<tk2dSpriteAnimator>())
+		if (GetComponent<tk2dSpriteAnimator>())
 		{
 			GetComponent<tk2dSpriteAnimator>().Stop();
 		}
-		if ((bool)Where_To_Tool_Work)
+		if (Where_To_Tool_Work)
 		{
 			Where_To_Tool_Work.SetActive(false);
 		}
-		if (this.ActionUpEvent != null)
+		if (ActionUpEvent != null)
 		{
-			this.ActionUpEvent();
+			ActionUpEvent();
 		}
 	}
 
 	public void downArrow(float pX, float pY)
 	{
-		if ((bool)Arrow)
+		if (Arrow)
 		{
 			Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
 			iTween.Stop(Arrow);
 			if (Arrow.GetComponent<DownArrowEffect>() != null)
 			{
-				UnityEngine.Object.Destroy(Arrow.GetComponent<DownArrowEffect>());
+				Destroy(Arrow.GetComponent<DownArrowEffect>());
 			}
 			if (Arrow.GetComponent<LeftArrowEffect>() != null)
 			{
-				UnityEngine.Object.Destroy(Arrow.GetComponent<LeftArrowEffect>());
+				Destroy(Arrow.GetComponent<LeftArrowEffect>());
 			}
 			// The arrow is hidden, its tweens and effects are cleared, and then it is moved, so a
 			// single fresh DownArrowEffect bobs at the new spot.
@@ -194,27 +195,27 @@ public class Floor_Drag : MonoBehaviour
 
 	public void Functionality_Off()
 	{
-		if ((bool)tool_working_sound)
+		if (tool_working_sound)
 		{
 			tool_working_sound.Stop();
 		}
-		if ((bool)shower_particles)
+		if (shower_particles)
 		{
 			shower_particles.Stop();
 		}
-		if ((bool)mobility_particles)
+		if (mobility_particles)
 		{
 			mobility_particles.Stop();
 		}
-		if ((bool)arrowSelf_position && (bool)Arrow)
+		if (arrowSelf_position && Arrow)
 		{
 			Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
 		}
-		if ((bool)GetComponent<tk2dSpriteAnimator>())
+		if (GetComponent<tk2dSpriteAnimator>())
 		{
 			GetComponent<tk2dSpriteAnimator>().Stop();
 		}
-		if ((bool)Where_To_Tool_Work)
+		if (Where_To_Tool_Work)
 		{
 			Where_To_Tool_Work.SetActive(false);
 		}

@@ -56,11 +56,11 @@ public class Machine_Drag : MonoBehaviour
 
 	private void Start()
 	{
-		if ((bool)tool_voice_sound)
+		if (tool_voice_sound)
 		{
 			tool_voice_sound.Play();
 		}
-		if ((bool)arrowSelf_position)
+		if (arrowSelf_position)
 		{
 			downArrow(arrowSelf_position.position.x, arrowSelf_position.position.y);
 		}
@@ -70,80 +70,81 @@ public class Machine_Drag : MonoBehaviour
 	{
 		// With screenPoint never set, z is always 0. The offset from the pointer is preserved for
 		// the rest of the drag.
-		offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
-		setPosOnUP = base.gameObject.transform.position;
-		if ((bool)tool_working_sound)
+		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
+		setPosOnUP = gameObject.transform.position;
+		if (tool_working_sound)
 		{
 			tool_working_sound.Play();
 		}
-		if ((bool)shower_particles)
+		if (shower_particles)
 		{
 			shower_particles.Play();
 		}
-		if ((bool)mobility_particles)
+		if (mobility_particles)
 		{
 			mobility_particles.Play();
 		}
-		if ((bool)Particles)
+		if (Particles)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(Particles, base.gameObject.transform.position, Quaternion.identity);
+			Instantiate(Particles, gameObject.transform.position, Quaternion.identity);
 		}
-		if ((bool)arrowNext_position)
+		if (arrowNext_position)
 		{
 			downArrow(arrowNext_position.position.x, arrowNext_position.position.y);
 		}
-		if ((bool)GetComponent<tk2dSpriteAnimator>())
+		if (GetComponent<tk2dSpriteAnimator>())
 		{
 			GetComponent<tk2dSpriteAnimator>().Play();
 		}
-		if ((bool)Where_To_Tool_Work)
+		if (Where_To_Tool_Work)
 		{
 			Where_To_Tool_Work.SetActive(true);
 		}
-		if ((bool)sprite_animator)
+		if (sprite_animator)
 		{
 			sprite_animator.GetComponent<tk2dSpriteAnimator>().Play();
 		}
-		if (this.ActionDownEvent != null)
+		if (ActionDownEvent != null)
 		{
-			this.ActionDownEvent();
+			ActionDownEvent();
 		}
 	}
 
 	private void OnMouseDrag()
 	{
-		Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-		Vector3 vector = (base.gameObject.transform.position = Camera.main.ScreenToWorldPoint(position) + offset);
+		Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+		Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
+		gameObject.transform.position = curPosition;
 		// The snap is checked on each drag frame against only the first element of Rects, using
 		// strict bounds. An empty Rects array disables snapping.
-		if (Rects.Length != 0 && vector.x > Rects[0].GetComponent<Renderer>().bounds.min.x && vector.x < Rects[0].GetComponent<Renderer>().bounds.max.x && vector.y > Rects[0].GetComponent<Renderer>().bounds.min.y && vector.y < Rects[0].GetComponent<Renderer>().bounds.max.y && !GameManager.Instance.depthMaskObjectNotInstansited)
+		if (Rects.Length != 0 && curPosition.x > Rects[0].GetComponent<Renderer>().bounds.min.x && curPosition.x < Rects[0].GetComponent<Renderer>().bounds.max.x && curPosition.y > Rects[0].GetComponent<Renderer>().bounds.min.y && curPosition.y < Rects[0].GetComponent<Renderer>().bounds.max.y && !GameManager.Instance.depthMaskObjectNotInstansited)
 		{
 			Debug.Log("testtttt");
-			if ((bool)tool_fix_sound)
+			if (tool_fix_sound)
 			{
 				tool_fix_sound.Play();
 			}
-			if ((bool)Arrow)
+			if (Arrow)
 			{
 				Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
 			}
-			if ((bool)fixed_position)
+			if (fixed_position)
 			{
-				base.gameObject.transform.position = fixed_position.transform.position;
-				base.gameObject.transform.localRotation = fixed_position.transform.localRotation;
-				base.gameObject.transform.localScale = fixed_position.transform.localScale;
+				gameObject.transform.position = fixed_position.transform.position;
+				gameObject.transform.localRotation = fixed_position.transform.localRotation;
+				gameObject.transform.localScale = fixed_position.transform.localScale;
 				// With this component gone, the release no longer triggers OnMouseUp, so the tool
 				// keeps its snapped position instead of returning.
-				UnityEngine.Object.Destroy(base.gameObject.GetComponent<Machine_Drag>());
+				Destroy(gameObject.GetComponent<Machine_Drag>());
 				// Snapping moves the scene on. This requires an active object named Scene2 with a
 				// Scene2 component; the search runs only once because this component is destroyed
 				// just before.
 				GameObject.Find("Scene2").GetComponent<Scene2>().Tool4();
 			}
 		}
-		if (this.ActionMoveEvent != null)
+		if (ActionMoveEvent != null)
 		{
-			this.ActionMoveEvent();
+			ActionMoveEvent();
 		}
 	}
 
@@ -152,54 +153,54 @@ public class Machine_Drag : MonoBehaviour
 		Cursor.visible = true;
 		// A release always returns the tool to where the drag began, with z reset to 0 from the
 		// Vector2.
-		base.gameObject.transform.position = setPosOnUP;
-		if ((bool)tool_working_sound)
+		gameObject.transform.position = setPosOnUP;
+		if (tool_working_sound)
 		{
 			tool_working_sound.Stop();
 		}
-		if ((bool)shower_particles)
+		if (shower_particles)
 		{
 			shower_particles.Stop();
 		}
-		if ((bool)mobility_particles)
+		if (mobility_particles)
 		{
 			mobility_particles.Stop();
 		}
-		if ((bool)arrowSelf_position)
+		if (arrowSelf_position)
 		{
 			downArrow(arrowSelf_position.position.x, arrowSelf_position.position.y);
 		}
-		if ((bool)GetComponent<tk2dSpriteAnimator>())
+		if (GetComponent<tk2dSpriteAnimator>())
 		{
 			GetComponent<tk2dSpriteAnimator>().Stop();
 		}
-		if ((bool)Where_To_Tool_Work)
+		if (Where_To_Tool_Work)
 		{
 			Where_To_Tool_Work.SetActive(false);
 		}
-		if ((bool)sprite_animator)
+		if (sprite_animator)
 		{
 			sprite_animator.GetComponent<tk2dSpriteAnimator>().Stop();
 		}
-		if (this.ActionUpEvent != null)
+		if (ActionUpEvent != null)
 		{
-			this.ActionUpEvent();
+			ActionUpEvent();
 		}
 	}
 
 	public void downArrow(float pX, float pY)
 	{
-		if ((bool)Arrow)
+		if (Arrow)
 		{
 			Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
 			iTween.Stop(Arrow);
 			if (Arrow.GetComponent<DownArrowEffect>() != null)
 			{
-				UnityEngine.Object.Destroy(Arrow.GetComponent<DownArrowEffect>());
+				Destroy(Arrow.GetComponent<DownArrowEffect>());
 			}
 			if (Arrow.GetComponent<LeftArrowEffect>() != null)
 			{
-				UnityEngine.Object.Destroy(Arrow.GetComponent<LeftArrowEffect>());
+				Destroy(Arrow.GetComponent<LeftArrowEffect>());
 			}
 			// The arrow is hidden and stripped of tweens and old effects before it moves, so only
 			// a single DownArrowEffect is running when it reappears.
@@ -211,31 +212,31 @@ public class Machine_Drag : MonoBehaviour
 
 	public void Functionality_Off()
 	{
-		if ((bool)tool_working_sound)
+		if (tool_working_sound)
 		{
 			tool_working_sound.Stop();
 		}
-		if ((bool)shower_particles)
+		if (shower_particles)
 		{
 			shower_particles.Stop();
 		}
-		if ((bool)mobility_particles)
+		if (mobility_particles)
 		{
 			mobility_particles.Stop();
 		}
-		if ((bool)arrowSelf_position && (bool)Arrow)
+		if (arrowSelf_position && Arrow)
 		{
 			Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
 		}
-		if ((bool)GetComponent<tk2dSpriteAnimator>())
+		if (GetComponent<tk2dSpriteAnimator>())
 		{
 			GetComponent<tk2dSpriteAnimator>().Stop();
 		}
-		if ((bool)Where_To_Tool_Work)
+		if (Where_To_Tool_Work)
 		{
 			Where_To_Tool_Work.SetActive(false);
 		}
-		if ((bool)sprite_animator)
+		if (sprite_animator)
 		{
 			sprite_animator.GetComponent<tk2dSpriteAnimator>().Stop();
 		}

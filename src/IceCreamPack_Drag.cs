@@ -77,7 +77,7 @@ public class IceCreamPack_Drag : MonoBehaviour
 
         if (Particles)
         {
-            GameObject jklBll = (GameObject)Instantiate(Particles, gameObject.transform.position, Quaternion.identity);
+            Instantiate(Particles, gameObject.transform.position, Quaternion.identity);
         }
 
 
@@ -99,7 +99,7 @@ public class IceCreamPack_Drag : MonoBehaviour
             Where_To_Tool_Work.SetActive(true);
 
         }
-        if (this.ActionDownEvent != null)
+        if (ActionDownEvent != null)
         {
             ActionDownEvent();
         }
@@ -111,8 +111,8 @@ public class IceCreamPack_Drag : MonoBehaviour
     /// </summary>
     void OnMouseDrag()
     {
-        Vector3 currentScreenPointsss = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-        Vector3 currentPosition = Camera.main.ScreenToWorldPoint(currentScreenPointsss) + offset;
+        Vector3 currentScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+        Vector3 currentPosition = Camera.main.ScreenToWorldPoint(currentScreenPoint) + offset;
         gameObject.transform.position = currentPosition;
 
 
@@ -165,7 +165,7 @@ public class IceCreamPack_Drag : MonoBehaviour
 
         if (Application.loadedLevel == 3)   { }
         if (Application.loadedLevel == 4)   { }
-        if (this.ActionMoveEvent != null)   { ActionMoveEvent(); }
+        if (ActionMoveEvent != null)   { ActionMoveEvent(); }
     }
     /// <summary>
     /// Returns the pack to its pressed position on every release that is not a placement.
@@ -208,7 +208,7 @@ public class IceCreamPack_Drag : MonoBehaviour
 
         }
 
-        if (this.ActionUpEvent != null)
+        if (ActionUpEvent != null)
         {
             ActionUpEvent();
         }

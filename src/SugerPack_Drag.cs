@@ -127,7 +127,7 @@ public class SugerPack_Drag : MonoBehaviour
 
         if (Particles)
         {
-            GameObject jklBll = (GameObject)Instantiate(Particles, gameObject.transform.position, Quaternion.identity);
+            Instantiate(Particles, gameObject.transform.position, Quaternion.identity);
 
         }
 
@@ -153,7 +153,7 @@ public class SugerPack_Drag : MonoBehaviour
             Where_To_Tool_Work.SetActive(true);
 
         }
-        if (this.ActionDownEvent != null)
+        if (ActionDownEvent != null)
         {
             ActionDownEvent();
         }
@@ -167,8 +167,8 @@ public class SugerPack_Drag : MonoBehaviour
     /// </summary>
     void OnMouseDrag()
     {
-        Vector3 currentScreenPointsss = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-        Vector3 currentPosition = Camera.main.ScreenToWorldPoint(currentScreenPointsss) + offset;
+        Vector3 currentScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+        Vector3 currentPosition = Camera.main.ScreenToWorldPoint(currentScreenPoint) + offset;
         gameObject.transform.position = currentPosition;
 
 
@@ -246,7 +246,7 @@ public class SugerPack_Drag : MonoBehaviour
         }
 
 
-        if (this.ActionMoveEvent != null)
+        if (ActionMoveEvent != null)
         {
             ActionMoveEvent();
         }
@@ -313,7 +313,7 @@ public class SugerPack_Drag : MonoBehaviour
 
 
 
-        if (this.ActionUpEvent != null)
+        if (ActionUpEvent != null)
         {
             ActionUpEvent();
         }
